@@ -1,0 +1,311 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+public class cards_gameTwo : MonoBehaviour {
+    private bool flag_btn;
+	// Use this for initialization
+	void Start () {
+            StartCoroutine (rotateObjects());
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+
+
+    /// <summary>
+    /// Hiding the sprite and disabling the collider, rather than scaling, keeps a matched pair
+    /// hidden even when a later call scales every cover back to 1.
+    /// </summary>
+    private void itween_pauseRat()
+    {
+        GameObject.Find("hide_rat1").GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find("hide_rat2").GetComponent<SpriteRenderer>().enabled = false;
+    }
+    private void itween_pauseGrapes()
+    {
+        GameObject.Find("hide_grapes1").GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find("hide_grapes2").GetComponent<SpriteRenderer>().enabled = false;
+    }
+    private void itween_pauseBerry()
+    {
+        GameObject.Find("hide_berry1").GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find("hide_berry2").GetComponent<SpriteRenderer>().enabled = false;
+    }
+
+    /// <summary>
+    /// The one-second wait lets the player see the wrong cards before the counters are zeroed and
+    /// every cover scales back to full size.
+    /// </summary>
+    IEnumerator wrong_match()
+    {
+        yield return new WaitForSeconds(1);
+        Debug.Log(" wrong  ");
+        // Resetting only the three kind counters leaves counter_drum untouched.
+        GameManager.Instance.counter_rat = 0;
+        GameManager.Instance.counter_berry = 0;
+        GameManager.Instance.counter_grapes = 0;
+
+        iTween.ScaleTo(GameObject.Find("hide_rat1"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+        iTween.ScaleTo(GameObject.Find("hide_rat2"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+
+
+        iTween.ScaleTo(GameObject.Find("hide_berry1"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+        iTween.ScaleTo(GameObject.Find("hide_berry2"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+
+        iTween.ScaleTo(GameObject.Find("hide_grapes1"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+        iTween.ScaleTo(GameObject.Find("hide_grapes2"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+
+
+    }
+
+    private void buttons_offrat()
+    {
+        GameObject.Find("hide_rat1").GetComponent<BoxCollider>().enabled = false;
+        GameObject.Find("hide_rat2").GetComponent<BoxCollider>().enabled = false;
+    }
+    private void buttons_offgrapes()
+    {
+        GameObject.Find("hide_grapes1").GetComponent<BoxCollider>().enabled = false;
+        GameObject.Find("hide_grapes2").GetComponent<BoxCollider>().enabled = false;
+    }
+    private void buttons_offberry()
+    {
+        GameObject.Find("hide_berry1").GetComponent<BoxCollider>().enabled = false;
+        GameObject.Find("hide_berry2").GetComponent<BoxCollider>().enabled = false;
+    }
+
+
+
+
+    void hide_rat1()
+    {
+        main_func();
+
+        GameManager.Instance.counter_rat++;
+        // Only this card increments counter_drum. The other five handlers do not.
+        GameManager.Instance.counter_drum++;
+        // One shared particle system is moved to the tapped card each time, so two taps in quick
+        // succession restart the same effect at the newer card.
+        GameObject.Find("hit_parts").transform.position = GameObject.Find("hide_rat1").transform.position;
+        GameObject.Find("hit_parts").GetComponent<ParticleSystem>().Play();
+        GameObject.Find("coming").GetComponent<AudioSource>().Play();
+        // Scaling the cover to zero reveals the picture. The collider stays enabled, so the same
+        // cover can be tapped again and counted twice.
+        iTween.ScaleTo(GameObject.Find("hide_rat1"), iTween.Hash("x", 0f, "y", 0f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+    }
+    void hide_rat2()
+    {
+        main_func();
+
+        GameManager.Instance.counter_rat++;
+        GameObject.Find("hit_parts").transform.position = GameObject.Find("hide_rat2").transform.position;
+        GameObject.Find("hit_parts").GetComponent<ParticleSystem>().Play();
+        GameObject.Find("coming").GetComponent<AudioSource>().Play();
+        iTween.ScaleTo(GameObject.Find("hide_rat2"), iTween.Hash("x", 0f, "y", 0f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+    }
+
+
+
+
+    void hide_grapes1()
+    {
+        main_func();
+
+        GameManager.Instance.counter_grapes++;
+        GameObject.Find("hit_parts").transform.position = GameObject.Find("hide_grapes1").transform.position;
+        GameObject.Find("hit_parts").GetComponent<ParticleSystem>().Play();
+        GameObject.Find("coming").GetComponent<AudioSource>().Play();
+        iTween.ScaleTo(GameObject.Find("hide_grapes1"), iTween.Hash("x", 0f, "y", 0f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+    }
+    void hide_grapes2()
+    {
+        main_func();
+
+        GameManager.Instance.counter_grapes++;
+        GameObject.Find("hit_parts").transform.position = GameObject.Find("hide_grapes2").transform.position;
+        GameObject.Find("hit_parts").GetComponent<ParticleSystem>().Play();
+        GameObject.Find("coming").GetComponent<AudioSource>().Play();
+        iTween.ScaleTo(GameObject.Find("hide_grapes2"), iTween.Hash("x", 0f, "y", 0f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+    }
+
+
+
+
+    void hide_berry1()
+    {
+  #region hide_berry1
+        main_func();
+
+        GameManager.Instance.counter_berry++;
+        GameObject.Find("hit_parts").transform.position = GameObject.Find("hide_berry1").transform.position;
+        GameObject.Find("hit_parts").GetComponent<ParticleSystem>().Play();
+        GameObject.Find("coming").GetComponent<AudioSource>().Play();
+        iTween.ScaleTo(GameObject.Find("hide_berry1"), iTween.Hash("x", 0f, "y", 0f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+        #endregion
+    }
+    void hide_berry2()
+    {
+        main_func();
+
+        GameManager.Instance.counter_berry++;
+        GameObject.Find("hit_parts").transform.position = GameObject.Find("hide_berry2").transform.position;
+        GameObject.Find("hit_parts").GetComponent<ParticleSystem>().Play();
+        GameObject.Find("coming").GetComponent<AudioSource>().Play();
+        iTween.ScaleTo(GameObject.Find("hide_berry2"), iTween.Hash("x", 0f, "y", 0f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+    }
+
+
+
+
+
+
+
+    /// <summary>
+    /// Decoration loop: both parts grow to full size, then slide apart vertically to plus and minus
+    /// 2.23 and back, staggered by 0.5 s. One cycle is about 3 + 0.5 + 3 + 0.5 + 3 = 10 s, and it
+    /// restarts itself by starting a new coroutine.
+    /// </summary>
+    IEnumerator rotateObjects()
+    {
+        iTween.ScaleTo(GameObject.Find("part_1"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+        iTween.ScaleTo(GameObject.Find("part_2"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+        yield return new WaitForSeconds(3);
+
+        iTween.MoveTo(GameObject.Find("part_1"), iTween.Hash("y", -2.23f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+        yield return new WaitForSeconds(0.5f);
+        iTween.MoveTo(GameObject.Find("part_2"), iTween.Hash("y", 2.23f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+        yield return new WaitForSeconds(3);
+        iTween.MoveTo(GameObject.Find("part_1"), iTween.Hash("y", 0f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+        yield return new WaitForSeconds(0.5f);
+        iTween.MoveTo(GameObject.Find("part_2"), iTween.Hash("y", 0f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+        yield return new WaitForSeconds(3);
+        StartCoroutine(rotateObjects());    
+    }
+
+
+    void main_func()
+    {
+        #region rats,berry,grapes 
+        // A pair is recognized only after the next card is tapped: main_func runs before the
+        // tapped card's counter is incremented, so the state "two of one kind, one each of the
+        // other two" appears only once a fourth card has been revealed. The matched pair then
+        // loses its colliders and sprites, and the other covers scale back to 1.
+        if (GameManager.Instance.counter_rat == 2 && GameManager.Instance.counter_berry == 1 && GameManager.Instance.counter_grapes == 1)
+        {
+
+            Debug.Log("found drum ");
+            buttons_offrat();
+            itween_pauseRat();
+
+            iTween.ScaleTo(GameObject.Find("hide_berry1"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+            iTween.ScaleTo(GameObject.Find("hide_berry2"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+
+            iTween.ScaleTo(GameObject.Find("hide_grapes1"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+            iTween.ScaleTo(GameObject.Find("hide_grapes2"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+        }
+
+        if (GameManager.Instance.counter_grapes == 2 && GameManager.Instance.counter_rat == 1 && GameManager.Instance.counter_berry == 1)
+        {
+            buttons_offgrapes();
+            itween_pauseGrapes();
+
+
+            iTween.ScaleTo(GameObject.Find("hide_rat1"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+            iTween.ScaleTo(GameObject.Find("hide_rat2"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+
+            iTween.ScaleTo(GameObject.Find("hide_berry1"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+            iTween.ScaleTo(GameObject.Find("hide_berry2"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+        }
+
+
+        if  (GameManager.Instance.counter_berry == 2 && GameManager.Instance.counter_rat == 1 &&  GameManager.Instance.counter_grapes == 1)
+        {
+            buttons_offberry();
+            itween_pauseBerry();
+
+            iTween.ScaleTo(GameObject.Find("hide_rat1"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+            iTween.ScaleTo(GameObject.Find("hide_rat2"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+
+
+            iTween.ScaleTo(GameObject.Find("hide_grapes1"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+            iTween.ScaleTo(GameObject.Find("hide_grapes2"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
+        }
+        #endregion
+        #region no match
+        #region counter_rat=1
+        // Both mismatch checks read the counters before the current tap is counted. One rat plus
+        // one grape already uncovered, or one grape plus one berry, resets all three counters
+        // after one second and re-covers every card. A rat plus berry mismatch is not handled by
+        // either check.
+        if (GameManager.Instance.counter_rat == 1 && GameManager.Instance.counter_grapes == 1)
+        {
+            StartCoroutine(wrong_match());
+            Debug.Log("i am here man .....");
+        }
+        #endregion
+        #region counter_grapes=1
+        if (GameManager.Instance.counter_grapes == 1 && GameManager.Instance.counter_berry == 1)
+        {
+            StartCoroutine(wrong_match());
+        }
+        #endregion
+        #endregion
+    }
+
+       /// <summary>
+       /// Toggles the home, rate and replay buttons. The settings collider is disabled for the
+       /// whole staggered 0.7 s sequence so a second tap cannot start an overlapping toggle.
+       /// Opening shows home, rate, replay; closing reverses that order.
+       /// </summary>
+       IEnumerator settings()
+    {
+        if(!flag_btn)
+        {
+            flag_btn = true;
+            GameObject.Find("settings").GetComponent<BoxCollider>().enabled = false;
+            iTween.ScaleTo(GameObject.Find("home"), iTween.Hash("x", 0.75f, "y", 0.75f, "time", 0.5f, "easetype", iTween.EaseType.easeOutBounce));
+            yield return new WaitForSeconds(0.7f);
+            iTween.ScaleTo(GameObject.Find("rate"), iTween.Hash("x", 0.75f, "y", 0.75f, "time", 0.5f, "easetype", iTween.EaseType.easeOutBounce));
+            yield return new WaitForSeconds(0.7f);
+            iTween.ScaleTo(GameObject.Find("replay"), iTween.Hash("x", 0.75f, "y", 0.75f, "time", 0.5f, "easetype", iTween.EaseType.easeOutBounce));
+            GameObject.Find("settings").GetComponent<BoxCollider>().enabled = true;
+
+        }
+        else if (flag_btn)
+        {
+            flag_btn = false;
+            GameObject.Find("settings").GetComponent<BoxCollider>().enabled = false;
+            iTween.ScaleTo(GameObject.Find("replay"), iTween.Hash("x", 0f, "y", 0f, "time", 0.5f, "easetype", iTween.EaseType.easeOutBounce));
+            yield return new WaitForSeconds(0.7f);
+            iTween.ScaleTo(GameObject.Find("rate"), iTween.Hash("x", 0f, "y", 0f, "time", 0.5f, "easetype", iTween.EaseType.easeOutBounce));
+            yield return new WaitForSeconds(0.7f);
+            iTween.ScaleTo(GameObject.Find("home"), iTween.Hash("x", 0f, "y", 0f, "time", 0.5f, "easetype", iTween.EaseType.easeOutBounce));
+            GameObject.Find("settings").GetComponent<BoxCollider>().enabled = true;
+        }
+        
+    }
+    void rate_us()
+    {
+        Application.OpenURL("https://play.google.com/store/search?q=alsanex&c=apps&hl=en");
+    }
+
+    void replay()
+    {
+        SceneManager.LoadScene("selection_scene");
+        // The ad call comes after LoadScene. The scene change takes effect at the end of the
+        // frame, so this line still runs.
+        DorbeVan.ShowUnityAd();
+    }
+    void home()
+    {
+        SceneManager.LoadScene("1_Scene");
+        // bg_sound is destroyed only when going home. Replay keeps it, so the background audio
+        // carries over into the selection scene.
+        Destroy(GameObject.Find("bg_sound"));
+    }
+}
