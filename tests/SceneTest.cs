@@ -18,8 +18,10 @@ public abstract class SceneTest : IDisposable
     protected SceneTest()
     {
         Engine.Reset();
-        Engine.sceneLoader = Scenes.Build;
+        Engine.sceneLoader = GameScenes.Load;
         Scenes.current = null;
+        Drag_Latest.counter_objects = 0;
+        Drag_Latest1.counter_objects = 0;
         UnityEngine.Random.InitState(1);
         Console.SetOut(output);
     }
