@@ -60,7 +60,7 @@ public class Drag_Latest1 : MonoBehaviour
     public GameObject main_menu;
     /// <summary>
     /// This is static, so every instance adds to the same count and the count outlives scene loads.
-    /// It rises once for each drag frame that snaps a tool.
+    /// It rises once for each tool that snaps, since a snapped tool removes its own drag.
     /// </summary>
     public static int counter_objects=0;
 	void Start()
@@ -191,7 +191,7 @@ public class Drag_Latest1 : MonoBehaviour
 								gameObject.transform.localRotation = fixed_position.transform.localRotation;
 								gameObject.transform.localScale = fixed_position.transform.localScale;
 								gameObject.GetComponent<SpriteRenderer> ().sortingOrder = fixed_position.GetComponent<SpriteRenderer> ().sortingOrder;
-								Destroy (gameObject.GetComponent<Drag_Latest> ());
+								Destroy (gameObject.GetComponent<Drag_Latest1> ());
 								if (sprite_off) {
 									sprite_off.GetComponent<SpriteRenderer> ().enabled = false;
 								}
