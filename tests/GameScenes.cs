@@ -235,9 +235,9 @@ public static class GameScenes
         Drag_Latest can = Add<Drag_Latest>("water_catle", -12, -3);
         can.Rects = new GameObject[0];
         Add<BoxCollider>("collider", -12, -3, can.gameObject, 0.5f).gameObject.AddComponent<farming_scene>();
-        Thing("calander");
+        Thing("calander").GetComponent<SpriteRenderer>().enabled = false;
         GameObject days = Thing("calander_obj");
-        for (int i = 0; i < 10; i++) Thing("day_" + i, 0, 0, days);
+        for (int i = 0; i < 10; i++) Thing("day_" + i, 0, 0, days).GetComponent<SpriteRenderer>().enabled = false;
         GameObject grown = Thing("final_plantObj");
         for (int i = 0; i < 5; i++) Thing("final_plant_" + i, 0, 0, grown);
         GameObject tomato_bucket = Thing("tomato_bucket", -12, -3);
