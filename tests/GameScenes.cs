@@ -164,7 +164,13 @@ public static class GameScenes
             button.transform.localScale = Vector3.zero;
             button.GetComponent<BoxCollider>().enabled = i == 0;
         }
-        for (int i = 0; i < 341; i++) Add<BoxCollider>("bubble", 0, 1).gameObject.tag = "bubble";
+        GameObject bubbles = Thing("bubbles", 0, 1);
+        for (int i = 0; i < 341; i++)
+        {
+            GameObject bubble = Add<BoxCollider>("bubble", 0, 1, bubbles).gameObject;
+            bubble.tag = "bubble";
+            bubble.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
+        }
         GameObject drops = Thing("water_dropes");
         for (int i = 0; i < 20; i++)
         {
