@@ -275,15 +275,15 @@ public class henFeeding : MonoBehaviour {
 				iTween.MoveTo(GameObject.Find("sitta"), iTween.Hash("y", 5f, "time", 0.5f, "easetype", iTween.EaseType.linear));
 
 			}
-			GameObject.Find("wrong_catch_grain").GetComponent<SpriteRenderer>().enabled = true;
-			GameObject.Find("wrong_catch_grain").GetComponent<Animator>().enabled = true;
+			GameObject.Find("correct_catch_grain").GetComponent<SpriteRenderer>().enabled = true;
+			GameObject.Find("correct_catch_grain").GetComponent<Animator>().enabled = true;
 
 			GameObject.Find("coming").GetComponent<AudioSource>().Play();
 
 			yield return new WaitForSeconds(1f);
-			GameObject.Find("wrong_catch_grain").GetComponent<Animator>().enabled = false;
+			GameObject.Find("correct_catch_grain").GetComponent<Animator>().enabled = false;
 
-			GameObject.Find("wrong_catch_grain").GetComponent<Animator>().Rebind();
+			GameObject.Find("correct_catch_grain").GetComponent<Animator>().Rebind();
 			
 			GameObject.Find("grains").GetComponent<tk2dButton>().enabled = false;			
 
@@ -294,12 +294,12 @@ public class henFeeding : MonoBehaviour {
 
 		else
 		{
-			GameObject.Find("correct_catch_grain").GetComponent<SpriteRenderer>().enabled = true;
-			GameObject.Find("correct_catch_grain").GetComponent<Animator>().enabled = true;
+			GameObject.Find("wrong_catch_grain").GetComponent<SpriteRenderer>().enabled = true;
+			GameObject.Find("wrong_catch_grain").GetComponent<Animator>().enabled = true;
 			GameObject.Find("coming").GetComponent<AudioSource>().Play();
 			yield return new WaitForSeconds(1f);
-			GameObject.Find("correct_catch_grain").GetComponent<Animator>().enabled = false;
-			GameObject.Find("correct_catch_grain").GetComponent<Animator>().Rebind();
+			GameObject.Find("wrong_catch_grain").GetComponent<Animator>().enabled = false;
+			GameObject.Find("wrong_catch_grain").GetComponent<Animator>().Rebind();
 		
 			GameObject.Find("grains").GetComponent<tk2dButton>().enabled = false;
 			// In this branch hen_func is also called, so a new request is picked here as well.
