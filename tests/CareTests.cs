@@ -29,11 +29,7 @@ public class CareTests : SceneTest
     /// <summary>Drags the tool onto the spot and lets go, then lets the frames run.</summary>
     static void Touch(string tool, string spot, float seconds)
     {
-        Engine.Press(At(tool).x, At(tool).y);
-        Engine.Step();
-        Engine.MovePointer(At(spot).x, At(spot).y);
-        Engine.Step();
-        Engine.Release();
+        DragTo(At(tool), At(spot));
         Engine.Run(seconds);
     }
 

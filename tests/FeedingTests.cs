@@ -91,12 +91,7 @@ public class FeedingTests : SceneTest
         Vector3 from, to;
         if (Wanted == 2) (from, to) = (At("water_bowl"), At("pony_collider"));
         else (from, to) = (Find(GameScenes.foods[Wanted]).transform.GetChild(1).position, At("eating_collider2"));
-        Engine.Press(from.x, from.y);
-        Engine.Step();
-        Engine.MovePointer(to.x, to.y);
-        Engine.Step();
-        Engine.Release();
-        Engine.Step();
+        DragTo(from, to);
     }
 
     [Fact]

@@ -7,17 +7,6 @@ public class OutdoorTests : SceneTest
     static bool Playing(string name) => Find(name).GetComponent<AudioSource>().isPlaying || Find(name).GetComponent<ParticleSystem>().isPlaying;
     static bool Shown(string name) => Find(name).GetComponent<SpriteRenderer>().enabled;
 
-    /// <summary>Presses the pointer on one point, drags it to another and lets go there.</summary>
-    static void DragTo(Vector3 from, Vector3 to, float seconds = 0.1f)
-    {
-        Engine.Press(from.x, from.y);
-        Engine.Step();
-        Engine.MovePointer(to.x, to.y);
-        Engine.Run(seconds);
-        Engine.Release();
-        Engine.Step();
-    }
-
     [Fact]
     public void Grass_cutting_cuts_each_piece_and_the_thirtieth_ends_the_round()
     {

@@ -34,6 +34,17 @@ public abstract class SceneTest : IDisposable
 
     protected static GameObject Find(string name) => GameObject.Find(name);
 
+    /// <summary>Presses the pointer on one point, drags it to another and lets go there.</summary>
+    protected static void DragTo(Vector3 from, Vector3 to, float seconds = 0.05f)
+    {
+        Engine.Press(from.x, from.y);
+        Engine.Step();
+        Engine.MovePointer(to.x, to.y);
+        Engine.Run(seconds);
+        Engine.Release();
+        Engine.Step();
+    }
+
     /// <summary>Taps the object's collider with the pointer, then lets the frames run.</summary>
     protected static void Tap(string name, float seconds = 0.1f)
     {
