@@ -33,10 +33,9 @@ namespace UnityEngine
     {
         public bool playOnAwake = true;
         public bool isPlaying;
-        public AudioClip clip;
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip oneShot) { clip = oneShot; isPlaying = true; }
+        public void PlayOneShot(AudioClip clip) { isPlaying = true; }
     }
 
     public class ParticleSystem : Component

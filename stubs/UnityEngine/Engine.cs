@@ -20,9 +20,9 @@ namespace UnityEngine
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         static Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
-        public static double time;
-        public static int frame;
-        public static string pendingScene;
+        internal static double time;
+        internal static int frame;
+        internal static string pendingScene;
         /// <summary>Called with the scene's name once a requested load has cleared the old scene.</summary>
         public static Action<string> sceneLoader;
         /// <summary>Exceptions that scripts threw; Unity logs them and goes on, and so does this.</summary>

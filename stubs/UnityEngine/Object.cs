@@ -107,7 +107,6 @@ namespace UnityEngine
         }
 
         public bool activeInHierarchy => activeSelf && (!transform.parent || transform.parent.gameObject.activeInHierarchy);
-        public GameObject gameObject => this;
         public void SetActive(bool value) { activeSelf = value; }
 
         public T GetComponent<T>() where T : Component => (T)components.FirstOrDefault(c => c is T && !c.destroyed);
@@ -140,7 +139,7 @@ namespace UnityEngine
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-        internal virtual Component Copy() => (Component)MemberwiseClone();
+        internal Component Copy() => (Component)MemberwiseClone();
     }
 
     public class Transform : Component
