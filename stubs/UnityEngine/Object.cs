@@ -44,29 +44,20 @@ namespace UnityEngine
             go.kept = true;
         }
 
-        // Copies the object with its children and components, named "<name>(Clone)". References between
-        // parts of the copied hierarchy point at the copies, as in Unity.
+        // Copies the object with its children and components; the copy is named "<name>(Clone)".
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
-            var map = new Dictionary<Object, Object>();
-            GameObject copy = Copy(source, null, map);
+            GameObject source = (GameObject)(Object)original;
+            GameObject copy = Copy(source, null);
             copy.name = source.name + "(Clone)";
             copy.transform.position = position;
             copy.transform.rotation = rotation;
-            foreach (Object o in map.Values)
-                for (Type t = o.GetType(); t != typeof(MonoBehaviour) && t != typeof(Component) && t != null; t = t.BaseType)
-                    foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
-                        if (f.GetValue(o) is Object r && map.TryGetValue(r, out Object mapped)) f.SetValue(o, mapped);
-            foreach (Object o in map.Values) if (o is MonoBehaviour b) Engine.Added(b);
-            return original is GameObject ? (T)(Object)copy : (T)map[original];
+            return (T)(Object)copy;
         }
 
-        static GameObject Copy(GameObject source, Transform parent, Dictionary<Object, Object> map)
+        static GameObject Copy(GameObject source, Transform parent)
         {
             var copy = new GameObject(source.name) { tag = source.tag, activeSelf = source.activeSelf };
-            map[source] = copy;
-            map[source.transform] = copy.transform;
             copy.transform.parentTransform = parent;
             if (parent) parent.children.Add(copy.transform);
             copy.transform.localPosition = source.transform.localPosition;
@@ -78,9 +69,9 @@ namespace UnityEngine
                 Component cc = c.Copy();
                 cc.gameObject = copy;
                 copy.components.Add(cc);
-                map[c] = cc;
+                if (cc is MonoBehaviour b) Engine.Added(b);
             }
-            foreach (Transform child in source.transform.children) Copy(child.gameObject, copy.transform, map);
+            foreach (Transform child in source.transform.children) Copy(child.gameObject, copy.transform);
             return copy;
         }
     }
