@@ -33,6 +33,14 @@ public class CareTests : SceneTest
         Engine.Run(seconds);
     }
 
+    /// <summary>Taps a tool's button: the tool comes in to its spot and the button switches off.</summary>
+    static void Bring(string button, string tool, float x, float y)
+    {
+        Tap(button, 0.6f);
+        Assert.Equal(0f, Vector3.Distance(new Vector3(x, y, -1), At(tool)), 3);
+        Assert.False(Find(button).GetComponent<BoxCollider>().enabled || Find(button).GetComponent<Animator>().enabled);
+    }
+
     [Theory]
     [InlineData("5_Scene", 1f)]
     [InlineData("5.1_Scene", 2f)]
@@ -42,9 +50,7 @@ public class CareTests : SceneTest
         Engine.Run(2f);
         Assert.Equal(1f, Find("tube").transform.localScale.x, 2);
 
-        Tap("soap_btn", 0.6f);
-        Assert.Equal(0f, Vector3.Distance(new Vector3(-2.45f, 2.5f, -1), At("soap")), 3);
-        Assert.False(Find("soap_btn").GetComponent<BoxCollider>().enabled);
+        Bring("soap_btn", "soap", -2.45f, 2.5f);
         Rub("soap", new Vector3(0, 1), 1);
         Assert.Equal(0.5f, Alpha(Bubble(0)));
         Assert.False(On("shower_btn"));
@@ -57,7 +63,7 @@ public class CareTests : SceneTest
         Assert.True(Drop(0).GetComponent<SpriteRenderer>().enabled);
         Assert.False(Drop(19).GetComponent<SpriteRenderer>().enabled);
 
-        Tap("shower_btn", 0.6f);
+        Bring("shower_btn", "washing_gun", -2.45f, 1.39f);
         Assert.True(Find("water_sound").GetComponent<AudioSource>().isPlaying);
         Rub("washing_gun", new Vector3(0, 1), 1);
         Assert.Equal(0.5f, Alpha(Bubble(0)));
@@ -69,7 +75,7 @@ public class CareTests : SceneTest
         Engine.Run(0.6f);
         Assert.True(On("towel_btn"));
 
-        Tap("towel_btn", 0.6f);
+        Bring("towel_btn", "towel", -2.45f, 2.5f);
         Rub("towel", new Vector3(3, -0.5f), 1);
         Assert.Equal(0.5f, Alpha(Drop(0)));
         Rub("towel", new Vector3(3, -0.5f), 1);
@@ -78,7 +84,7 @@ public class CareTests : SceneTest
         Engine.Run(1.1f);
         Assert.True(Find("stick_4"));
 
-        Tap("picker_btn", 0.6f);
+        Bring("picker_btn", "picker_tone", -2.45f, -2);
         string picker = "picker_tone";
         for (int i = 1; i <= 4; i++)
         {
@@ -94,7 +100,7 @@ public class CareTests : SceneTest
         Assert.Equal(At("off_scene"), At(picker));
         Assert.True(On("tube") && Find("injury_4"));
 
-        Tap("tube", 0.6f);
+        Bring("tube", "tube_obj", -3.75f, 0.74f);
         string tube = "tube_obj";
         for (int i = 1; i <= 4; i++)
         {
