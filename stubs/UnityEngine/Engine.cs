@@ -59,7 +59,6 @@ namespace UnityEngine
             frame++;
             time += frameLength;
             Time.deltaTime = frameLength;
-            Time.time = (float)time;
             foreach (MonoBehaviour b in behaviours.ToArray())
                 if (!b.started && b.addedFrame < frame && b && b.enabled && b.gameObject.activeInHierarchy)
                 {
@@ -70,7 +69,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in behaviours.ToArray())
                 if (b.started && b && b.enabled && b.gameObject.activeInHierarchy) Call(b, "Update", null);
             foreach (Coroutine c in coroutines.ToArray())
-                if (c.due <= time + 1e-6 && (c.waitFor == null || c.waitFor.done)) c.Resume();
+                if (c.due <= time + 1e-6) c.Resume();
             coroutines.RemoveAll(c => c.done);
             foreach (Invocation i in invokes.Where(i => i.due <= time + 1e-6).ToArray())
             {
@@ -117,7 +116,7 @@ namespace UnityEngine
             if (box && box.enabled) size = box.size;
             else if (box2D && box2D.enabled) size = box2D.size;
             else return false;
-            Bounds b = new Bounds(o.transform.position, Vector3.Scale(size, o.transform.lossyScale));
+            Bounds b = Box(o.transform, size);
             return x >= b.min.x && x <= b.max.x && y >= b.min.y && y <= b.max.y;
         }
 
@@ -125,7 +124,7 @@ namespace UnityEngine
         static void Triggers()
         {
             var boxes = objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<BoxCollider>()).Where(c => c && c.enabled)
-                .Select(c => (c, new Bounds(c.transform.position, Vector3.Scale(c.size, c.transform.lossyScale)), c.gameObject.components.Any(x => x is MonoBehaviour))).ToArray();
+                .Select(c => (c, Box(c.transform, c.size), c.gameObject.components.Any(x => x is MonoBehaviour))).ToArray();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < boxes.Length; i++)
                 for (int j = i + 1; j < boxes.Length; j++)
@@ -138,11 +137,15 @@ namespace UnityEngine
             var entered = now.Where(p => !touching.Contains(p)).ToArray();
             touching = now;
             foreach (var (a, b) in entered)
-            {
-                if (a && b && a.enabled && b.enabled) Send(a.gameObject, "OnTriggerEnter", new object[] { b }, false);
-                if (a && b && a.enabled && b.enabled) Send(b.gameObject, "OnTriggerEnter", new object[] { a }, false);
-            }
+                if (a && b && a.enabled && b.enabled)
+                {
+                    Send(a.gameObject, "OnTriggerEnter", new object[] { b }, false);
+                    Send(b.gameObject, "OnTriggerEnter", new object[] { a }, false);
+                }
         }
+
+        // A collider's box in the world: its size times the object's scale, centred on the object.
+        static Bounds Box(Transform t, Vector3 size) => new Bounds(t.position, Vector3.Scale(size, t.lossyScale));
 
         internal static void Added(MonoBehaviour b)
         {
@@ -200,7 +203,6 @@ namespace UnityEngine
         internal MonoBehaviour owner;
         internal IEnumerator routine;
         internal double due;
-        internal Coroutine waitFor;
         internal bool done;
 
         // Runs the routine on to its next yield. It stops for good when its object is destroyed.
@@ -211,9 +213,7 @@ namespace UnityEngine
             try { done = !routine.MoveNext(); }
             catch (Exception e) { done = true; Engine.Fail(e); }
             if (done) return;
-            object current = routine.Current;
-            waitFor = current as Coroutine;
-            due = Engine.time + (current is WaitForSeconds w ? w.seconds : 1e-3);
+            due = Engine.time + (routine.Current is WaitForSeconds w ? w.seconds : 1e-3);
         }
     }
 
@@ -226,6 +226,5 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime;
-        public static float time;
     }
 }
