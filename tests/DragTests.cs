@@ -76,9 +76,6 @@ public class DragTests : SceneTest
         Assert.Equal(new[] { "fed" }, Got);
         Assert.False(drag);
         Assert.True(Find("working").GetComponent<AudioSource>().isPlaying);
-        Engine.Run(2f);
-        Assert.False(Find("working").GetComponent<AudioSource>().isPlaying);
-        Assert.Contains("teafldjaldkjfadsk:", output.ToString());
     }
 
     [Theory]

@@ -74,7 +74,7 @@ namespace UnityEngine
             foreach (Invocation i in invokes.Where(i => i.due <= time + 1e-6).ToArray())
             {
                 invokes.Remove(i);
-                if (i.owner.gameObject) Call(i.owner, i.method, null);
+                if (i.owner) Call(i.owner, i.method, null);
             }
             Triggers();
             behaviours.RemoveAll(b => !b);
@@ -205,11 +205,11 @@ namespace UnityEngine
         internal double due;
         internal bool done;
 
-        // Runs the routine on to its next yield. It stops for good when its object is destroyed.
+        // Runs the routine on to its next yield. It stops for good when its behaviour is destroyed.
         internal void Resume()
         {
             if (done) return;
-            if (!owner.gameObject) { done = true; return; }
+            if (!owner) { done = true; return; }
             try { done = !routine.MoveNext(); }
             catch (Exception e) { done = true; Engine.Fail(e); }
             if (done) return;
