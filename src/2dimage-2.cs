@@ -359,7 +359,7 @@ public class JallyEffect : MonoBehaviour {
 			"time", time, "easeType", iTween.EaseType.easeInOutBounce,"looptype",iTween.LoopType.pingPong
 		));
 		iTween.RotateTo (gameObject, iTween.Hash (
-			"z", gameObject.transform.localScale.z+RotateEffectZ,
+			"z", gameObject.transform.eulerAngles.z+RotateEffectZ,
 			 "time", time, "easeType", iTween.EaseType.easeInOutBack,"looptype",iTween.LoopType.pingPong
 		));
 	}

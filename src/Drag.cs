@@ -106,7 +106,7 @@ public class Drag : MonoBehaviour
 		}
 		if(sprite_off_on)
 		{
-			sprite_off_on.GetComponent<SpriteRenderer>().enabled=false;
+			sprite_off_on.GetComponent<SpriteRenderer>().enabled=true;
 		}
 	}
 

@@ -117,8 +117,7 @@ public class fishing_scene : MonoBehaviour
     /// </summary>
     IEnumerator string_reverse()
     {
-        // This turns off roller_reverse's collider, but the end of the method turns roller's back
-        // on. roller_reverse stays disabled after this method.
+        // roller_reverse's collider is off while the string winds back, and on again at the end.
         GameObject.Find("roller_reverse").GetComponent<BoxCollider>().enabled = false;
         iTween.RotateTo(GameObject.Find("roller"), iTween.Hash("z", 0f, "time", 2f, "easetype", iTween.EaseType.linear));
         Debug.Log("roll down");
@@ -127,7 +126,7 @@ public class fishing_scene : MonoBehaviour
         yield return new WaitForSeconds(2);
         GameObject.Find("string").GetComponent<Animator>().enabled = false;
         GameObject.Find("string").GetComponent<Animator>().Rebind();
-        GameObject.Find("roller").GetComponent<BoxCollider>().enabled = true;
+        GameObject.Find("roller_reverse").GetComponent<BoxCollider>().enabled = true;
     }
 
     /// <summary>

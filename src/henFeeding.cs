@@ -74,9 +74,9 @@ public class henFeeding : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// This is true only while every counter is exactly 4. It is checked every frame, so Play
+		// This is true once every counter has reached 4. It is checked every frame, so Play
 		// is called again each frame for as long as the condition holds.
-		if(counter_drygrass==4 && counter_grain==4 && counter_grass==4)
+		if(counter_drygrass>=4 && counter_grain>=4 && counter_grass>=4)
 		{
 			Debug.Log("completed");
 			GameObject.Find("stars").GetComponent<ParticleSystem>().Play();

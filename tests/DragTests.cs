@@ -158,6 +158,7 @@ public class DragTests : SceneTest
 
         Engine.Release();
         Engine.Step();
+        Assert.True(Find("glow").GetComponent<SpriteRenderer>().enabled);
         float x = Find("move_bg").transform.position.x, z = Find("tire1").transform.eulerAngles.z;
         Engine.Run(1f);
         Assert.Equal((x, z), (Find("move_bg").transform.position.x, Find("tire1").transform.eulerAngles.z));
@@ -241,12 +242,16 @@ public class DragTests : SceneTest
         Func<float> read = () => measure == "y" ? o.transform.position.y : measure == "x" ? o.transform.position.x
             : measure == "squash" ? o.transform.localScale.x : measure == "scale" ? o.transform.localScale.y : o.transform.eulerAngles.z;
         float start = read();
-        o.AddComponent(effect);
+        if (o.AddComponent(effect) is JallyEffect jally)
+        {
+            jally.RotateEffectZ = 10;
+            o.transform.eulerAngles = new Vector3(0, 0, 30);
+        }
         Engine.Step();
 
         Engine.Run(at);
         Assert.Equal(start + change, read(), 1);
-        if (effect == typeof(JallyEffect)) Assert.Equal(1.2f, o.transform.localScale.y, 1);
+        if (effect == typeof(JallyEffect)) Assert.Equal((1.2f, 40f), (MathF.Round(o.transform.localScale.y, 1), MathF.Round(o.transform.eulerAngles.z, 1)));
         float loop = measure == "turn" ? 500 : 2 * at;
         Engine.Run(loop - at, 0.25f);
         Assert.Equal(start, read(), 1);

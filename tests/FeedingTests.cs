@@ -21,8 +21,8 @@ public class FeedingTests : SceneTest
     [Fact]
     public void Hen_asks_for_foods_and_four_of_each_fill_the_bars_and_play_stars()
     {
-        // With this seed the hen never asks for grain once its bar is full, which no button could answer.
-        UnityEngine.Random.InitState(3);
+        // With this seed the hen asks again for foods whose bars are already full.
+        UnityEngine.Random.InitState(2);
         henFeeding hen = Hen();
         Transform bubble = hen.Hen_Object.transform.GetChild(hen.hen_wated).GetChild(0);
         Assert.True(bubble.GetComponent<Animator>().enabled);
@@ -30,19 +30,12 @@ public class FeedingTests : SceneTest
         Engine.Run(3f);
         Assert.Equal(-6f, At("source_object").x, 1);
 
-        int[] fed = new int[3];
-        for (int n = 0; n < 100 && fed.Sum() < 12; n++)
-        {
-            // A full bar's food is not given again: a wrong grain makes the hen ask anew.
-            int want = hen.food_wanted;
-            bool full = fed[want] == 4;
-            Assert.False(want == 2 && full);
-            if (!full) fed[want]++;
-            Tap(full ? "grains" : buttons[want], 4.2f);
-        }
+        int fed = 0;
+        for (; fed < 100 && !Find("stars").GetComponent<ParticleSystem>().isPlaying; fed++)
+            Tap(buttons[hen.food_wanted], 4.2f);
 
-        Assert.Equal(new[] { 4, 4, 4 }, fed);
         Assert.True(Find("stars").GetComponent<ParticleSystem>().isPlaying);
+        Assert.True(fed > 12);
         foreach (string bar in bars) Assert.Equal((1.35f, 5f), (Find(bar).transform.localScale.x, At(bar).y));
         Assert.Equal(5f, At("grass_Power").y);
     }

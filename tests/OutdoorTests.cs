@@ -153,6 +153,10 @@ public class OutdoorTests : SceneTest
         Assert.Equal(0f, Find("roller").transform.eulerAngles.z, 2);
         Engine.Click(5, -2.5f);
         Assert.False(Find("roller_reverse").GetComponent<BoxCollider>().enabled);
+        Engine.Run(2f);
+        Engine.Click(5, -2.5f);
+        Assert.True(Find("string").GetComponent<Animator>().enabled);
+        Engine.Run(2f);
 
         for (int i = 0; i < 5; i++)
         {
