@@ -251,7 +251,11 @@ public class DragTests : SceneTest
 
         Engine.Run(at);
         Assert.Equal(start + change, read(), 1);
-        if (effect == typeof(JallyEffect)) Assert.Equal((1.2f, 40f), (MathF.Round(o.transform.localScale.y, 1), MathF.Round(o.transform.eulerAngles.z, 1)));
+        if (effect == typeof(JallyEffect))
+        {
+            Assert.Equal(1.2f, o.transform.localScale.y, 1);
+            Assert.Equal(40f, o.transform.eulerAngles.z, 1);
+        }
         float loop = measure == "turn" ? 500 : 2 * at;
         Engine.Run(loop - at, 0.25f);
         Assert.Equal(start, read(), 1);
