@@ -56,11 +56,12 @@ public class Drag_Latest1 : MonoBehaviour
 	
 	private Vector3 curScreenPoint;
 	private Vector3 curPosition;
+	private bool wasInsideRect;
 	public  bool Eating_Scene;
     public GameObject main_menu;
     /// <summary>
     /// This is static, so every instance adds to the same count and the count outlives scene loads.
-    /// It rises once for each tool that snaps, since a snapped tool removes its own drag.
+    /// It rises once for each tool that snaps, since a snapped tool switches its own drag off.
     /// </summary>
     public static int counter_objects=0;
 	void Start()
@@ -85,6 +86,8 @@ public class Drag_Latest1 : MonoBehaviour
 
 	void OnMouseDown()
 	{
+		// A snapped tool's script is switched off, but Unity still sends it mouse messages.
+		if (!enabled) return;
 		// The offset keeps the grab point under the pointer so the tool does not jump its centre
 		// onto the cursor. The depth comes from screenPoint.z.
 		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
@@ -155,6 +158,7 @@ public class Drag_Latest1 : MonoBehaviour
 
 	void OnMouseDrag()
 	{
+		if (!enabled) return;
 		curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 		curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
 		// Z is forced to 0 so the tool stays on the 2D plane whatever depth ScreenToWorldPoint
@@ -174,8 +178,10 @@ public class Drag_Latest1 : MonoBehaviour
 					if (curPosition.y > Rects[0].GetComponent<Renderer>().bounds.min.y) {
 						if (curPosition.y < Rects[0].GetComponent<Renderer>().bounds.max.y) {
 							Debug.Log ("testtttt");
-							if (tool_fix_sound) {
-								gameObject.AddComponent<AudioSource> ().playOnAwake = false;
+							// The fix sound plays once as the tool enters the target, not on every
+							// frame it stays there.
+							if (tool_fix_sound && !wasInsideRect) {
+								if (!GetComponent<AudioSource> ()) gameObject.AddComponent<AudioSource> ().playOnAwake = false;
 								GetComponent<AudioSource> ().PlayOneShot (tool_fix_sound);
 							}
 							if (Arrow) {
@@ -191,7 +197,9 @@ public class Drag_Latest1 : MonoBehaviour
 								gameObject.transform.localRotation = fixed_position.transform.localRotation;
 								gameObject.transform.localScale = fixed_position.transform.localScale;
 								gameObject.GetComponent<SpriteRenderer> ().sortingOrder = fixed_position.GetComponent<SpriteRenderer> ().sortingOrder;
-								Destroy (gameObject.GetComponent<Drag_Latest1> ());
+								// Switched off rather than destroyed, so the Invoke below still
+								// runs Functionality_Off.
+								this.enabled = false;
 								if (sprite_off) {
 									sprite_off.GetComponent<SpriteRenderer> ().enabled = false;
 								}
@@ -234,11 +242,13 @@ public class Drag_Latest1 : MonoBehaviour
 			if (!insideRect && animation_object) {
 				animation_object.GetComponent<Animator> ().enabled = false;
 			}
+			wasInsideRect = insideRect;
 		}
 		if (ActionMoveEvent != null) ActionMoveEvent ();
 	}
 	public void OnMouseUp()
 	{
+		if (!enabled) return;
 		// This restores the cursor on release.
 		Cursor.visible = true;
 		if (already_parent) {

@@ -56,6 +56,7 @@ public class Drag_Latest : MonoBehaviour
 
 	Vector3 curScreenPoint;
 	Vector3 curPosition;
+	bool wasInsideRect;
 	public event System.Action ActionDownEvent, ActionMoveEvent, ActionUpEvent;
 
 	public bool Eating_Scene;
@@ -88,6 +89,9 @@ public class Drag_Latest : MonoBehaviour
 
 	void OnMouseDown()
 	{
+		// A snapped item's script is switched off, but Unity still sends it mouse messages.
+		if (!enabled)
+			return;
 		// This keeps the distance between the grab point and the object's pivot, so the sprite
 		// doesn't jump to centre itself under the pointer. screenPoint.z is the depth passed to
 		// ScreenToWorldPoint.
@@ -183,6 +187,8 @@ public class Drag_Latest : MonoBehaviour
 
 	void OnMouseDrag()
 	{
+		if (!enabled)
+			return;
 
 
 		
@@ -205,12 +211,16 @@ public class Drag_Latest : MonoBehaviour
 				{
 					Debug.Log ("testtttt");
 
-					if (tool_fix_sound)
+					// The fix sound plays once as the item enters the zone, not on every frame
+					// it stays there.
+					if (tool_fix_sound && !wasInsideRect)
 					{
-						gameObject.AddComponent<AudioSource>().playOnAwake = false;
+						if (!gameObject.GetComponent<AudioSource>())
+							gameObject.AddComponent<AudioSource>().playOnAwake = false;
 
 						gameObject.GetComponent<AudioSource>().PlayOneShot(tool_fix_sound);
 					}
+					wasInsideRect = true;
 					if (Arrow)
 					{
 						Arrow.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
@@ -223,9 +233,10 @@ public class Drag_Latest : MonoBehaviour
 						gameObject.transform.localRotation = fixed_position.transform.localRotation; 
 						gameObject.transform.localScale = fixed_position.transform.localScale;
 						gameObject.GetComponent<SpriteRenderer>().sortingOrder=fixed_position.GetComponent<SpriteRenderer>().sortingOrder;
-						// Once this component is gone, its OnMouseUp no longer runs, so the
-						// snapped object stays here instead of returning to setPosOnUP.
-						Destroy(this.GetComponent<Drag_Latest>());
+						// Once this component is switched off, its mouse handlers do nothing, so
+						// the snapped object stays here instead of returning to setPosOnUP, and
+						// the Invoke below still runs Functionality_Off.
+						this.enabled = false;
 
 						if(play_particle_on_fixed_pos)
 						{
@@ -301,6 +312,7 @@ public class Drag_Latest : MonoBehaviour
 
 				else
 				{
+					wasInsideRect = false;
 					if (animation_object)
 					{
 						animation_object.GetComponent<Animator>().enabled=false;
@@ -325,10 +337,13 @@ public class Drag_Latest : MonoBehaviour
 
 	public	void OnMouseUp()
 	{
+		if (!enabled)
+			return;
 		Cursor.visible = true;
 		// Release always returns the object to its drag start. A successful drop avoids this only
-		// because the component was removed above.
+		// because the component was switched off above.
 		gameObject.transform.position = setPosOnUP;
+		wasInsideRect = false;
 		if(already_parent)
 		{
 			gameObject.transform.parent=already_parent.transform;

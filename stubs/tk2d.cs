@@ -13,7 +13,7 @@ public class tk2dButton : MonoBehaviour
 
     void OnMouseDown()
     {
-        if (targetObject && ActionDown != "") targetObject.SendMessage(ActionDown);
+        if (enabled && targetObject && ActionDown != "") targetObject.SendMessage(ActionDown);
     }
 }
 

@@ -51,7 +51,11 @@ public class DragTests : SceneTest
     [InlineData(typeof(Drag_Latest1))]
     public void Tool_follows_the_pointer_and_snaps_once_into_its_target(Type type)
     {
-        MonoBehaviour drag = Tool(type);
+        dynamic drag = Tool(type);
+        drag.temp = Thing("hand");
+        drag.already_parent = Thing("shelf");
+        GameScenes.Thing("other", 2, 2, Find("shelf"), typeof(BoxCollider2D));
+        GameObject area = drag.Where_To_Tool_Work = Thing("work_area");
 
         Engine.Press(-4, 0);
         Engine.Step();
@@ -64,8 +68,13 @@ public class DragTests : SceneTest
         Engine.Step();
         Assert.Equal(new Vector3(0, 2, 0), Tool().transform.position);
 
+        Assert.False(Find("other").GetComponent<BoxCollider2D>().enabled);
+        Assert.True(area.activeSelf);
+
         Engine.MovePointer(4, 0);
         Engine.Run(0.2f);
+        Engine.MovePointer(-4, 0);
+        Engine.Step();
         Engine.Release();
         Engine.Step();
 
@@ -74,8 +83,38 @@ public class DragTests : SceneTest
         Assert.Same(Find("holder").transform, Tool().transform.parent);
         Assert.Equal(1, type == typeof(Drag_Latest) ? Drag_Latest.counter_objects : Drag_Latest1.counter_objects);
         Assert.Equal(new[] { "fed" }, Got);
-        Assert.False(drag);
+        Assert.False(drag.enabled);
         Assert.True(Find("working").GetComponent<AudioSource>().isPlaying);
+
+        Engine.Run(2f);
+        Assert.Same(Find("shelf").transform, Tool().transform.parent);
+        Assert.True(Find("other").GetComponent<BoxCollider2D>().enabled);
+        Assert.False(Find("working").GetComponent<AudioSource>().isPlaying || area.activeSelf);
+    }
+
+    [Theory]
+    [InlineData(typeof(Drag_Latest))]
+    [InlineData(typeof(Drag_Latest1))]
+    public void A_tool_without_a_slot_plays_its_fix_sound_once_each_time_it_enters_the_target(Type type)
+    {
+        dynamic drag = Tool(type);
+        drag.fixed_position = null;
+        drag.tool_fix_sound = new AudioClip();
+        AudioSource sound = Tool().GetComponent<AudioSource>();
+
+        Engine.Press(-4, 0);
+        Engine.Step();
+        Engine.MovePointer(4, 0);
+        Engine.Step();
+        Assert.True(sound.isPlaying);
+        sound.Stop();
+        Engine.Run(0.5f);
+        Assert.False(sound.isPlaying);
+        Engine.MovePointer(0, -2);
+        Engine.Step();
+        Engine.MovePointer(4, 0);
+        Engine.Step();
+        Assert.True(sound.isPlaying);
     }
 
     [Theory]

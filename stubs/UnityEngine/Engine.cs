@@ -97,13 +97,13 @@ namespace UnityEngine
                 pressPending = false;
                 Vector3 p = Input.mousePosition;
                 pressed = objects.Where(o => o.activeInHierarchy && Holds(o, p.x, p.y)).OrderBy(o => o.transform.position.z).FirstOrDefault();
-                if (pressed) Send(pressed, "OnMouseDown", null, true);
+                if (pressed) Send(pressed, "OnMouseDown", null);
             }
-            else if (pressed && !releasePending) Send(pressed, "OnMouseDrag", null, true);
+            else if (pressed && !releasePending) Send(pressed, "OnMouseDrag", null);
             if (releasePending)
             {
                 releasePending = false;
-                if (pressed) Send(pressed, "OnMouseUp", null, true);
+                if (pressed) Send(pressed, "OnMouseUp", null);
                 pressed = null;
             }
         }
@@ -139,8 +139,8 @@ namespace UnityEngine
             foreach (var (a, b) in entered)
                 if (a && b && a.enabled && b.enabled)
                 {
-                    Send(a.gameObject, "OnTriggerEnter", new object[] { b }, false);
-                    Send(b.gameObject, "OnTriggerEnter", new object[] { a }, false);
+                    Send(a.gameObject, "OnTriggerEnter", new object[] { b });
+                    Send(b.gameObject, "OnTriggerEnter", new object[] { a });
                 }
         }
 
@@ -155,10 +155,11 @@ namespace UnityEngine
             Call(b, "Awake", null);
         }
 
-        internal static void Send(GameObject target, string method, object[] args, bool enabledOnly)
+        // As in Unity, a message reaches a switched-off behaviour too.
+        internal static void Send(GameObject target, string method, object[] args)
         {
             foreach (MonoBehaviour b in target.components.OfType<MonoBehaviour>().ToArray())
-                if (b && (!enabledOnly || b.enabled)) Call(b, method, args);
+                if (b) Call(b, method, args);
         }
 
         static void Call(MonoBehaviour b, string name, object[] args)

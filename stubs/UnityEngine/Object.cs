@@ -116,8 +116,8 @@ namespace UnityEngine
 
         // Reaches the method of that name on every behaviour of the object, private ones too; one that
         // returns IEnumerator runs as a coroutine.
-        public void SendMessage(string methodName) { Engine.Send(this, methodName, null, false); }
-        public void SendMessage(string methodName, object value) { Engine.Send(this, methodName, new[] { value }, false); }
+        public void SendMessage(string methodName) { Engine.Send(this, methodName, null); }
+        public void SendMessage(string methodName, object value) { Engine.Send(this, methodName, new[] { value }); }
 
         public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
         public static GameObject FindGameObjectWithTag(string tag) => Engine.objects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy);
