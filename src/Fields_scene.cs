@@ -49,11 +49,11 @@ public class Fields_scene : MonoBehaviour {
             GameObject.Find("hit_parts").transform.position = coll.gameObject.transform.position;
             GameObject.Find("hit_parts").GetComponent<ParticleSystem>().Play();
             GameObject.Find("coming").GetComponent<AudioSource>().Play();
-            // The piece's collider stays enabled for this 0.5 s wait, so re-entering it during
-            // that time counts it again.
+            // The piece's collider goes off at once, so re-entering it during the 0.5 s wait
+            // does not count it again.
+            coll.gameObject.GetComponent<BoxCollider>().enabled = false;
             yield return new WaitForSeconds(0.5f);
             coll.gameObject.GetComponent<SpriteRenderer>().enabled = false;
-            coll.gameObject.GetComponent<BoxCollider>().enabled = false;
             GameObject.Find("cutter_parts").GetComponent<ParticleSystem>().Stop();
             // Each piece needs a child at index 0 with a SpriteRenderer; its cut-state sprite is
             // shown in place of the hidden piece.

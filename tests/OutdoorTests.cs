@@ -19,11 +19,19 @@ public class OutdoorTests : SceneTest
         Engine.Step();
         Assert.True(Playing("cutter_parts") && Playing("hit_parts") && Playing("coming"));
         Assert.Equal(At("grass_0"), At("hit_parts"));
+        Engine.MovePointer(-6, -4);
+        Engine.Step();
+        Engine.MovePointer(At("grass_0").x, At("grass_0").y);
         Engine.Run(0.5f);
         Assert.False(Shown("grass_0"));
         Assert.True(Shown("cut_grass_0"));
         for (int i = 1; i < 30; i++)
         {
+            if (i == 29)
+            {
+                Engine.Run(0.6f);
+                Assert.False(Playing("stars"));
+            }
             Engine.MovePointer(At("grass_" + i).x, At("grass_" + i).y);
             Engine.Run(0.1f);
         }
