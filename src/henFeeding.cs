@@ -88,6 +88,8 @@ public class henFeeding : MonoBehaviour {
 		if(grass)
 		{ 	 
 			counter_grass = counter_grass + 1;
+			// The button is off from the feed itself, so a second quick tap cannot count again.
+			GameObject.Find("grass").GetComponent<tk2dButton>().enabled = false;
 			
 			// Shrinks the request bubble to zero before its Animator is turned off.
 			Hen_Object.transform.GetChild(hen_wated).transform.GetChild(0).transform.localScale = Vector2.zero;
@@ -139,8 +141,8 @@ public class henFeeding : MonoBehaviour {
 
 			GameObject.Find("correct_catch_grass").GetComponent<Animator>().Rebind();
 
-			// The button is disabled before the next request is made, and it stays off for 3 s.
-			// This keeps quick taps from counting against the new request before it has appeared.
+			// The button stays off until 3 s after the next request is made. This keeps quick
+			// taps from counting against the new request before it has appeared.
 			GameObject.Find("grass").GetComponent<tk2dButton>().enabled = false;			
 
 			hen_func();
@@ -164,6 +166,7 @@ public class henFeeding : MonoBehaviour {
 		if(dry_grass)
 		{ 
 			counter_drygrass = counter_drygrass + 1;
+			GameObject.Find("dry_grass").GetComponent<tk2dButton>().enabled = false;
 			
 			Hen_Object.transform.GetChild(hen_wated).transform.GetChild(0).GetComponent<Animator>().enabled = false;
 			Hen_Object.transform.GetChild(hen_wated).transform.GetChild(0).transform.localScale = Vector2.zero;
@@ -239,6 +242,7 @@ public class henFeeding : MonoBehaviour {
 		if(grain)
 		{ 
 			counter_grain = counter_grain + 1;
+			GameObject.Find("grains").GetComponent<tk2dButton>().enabled = false;
 			
 			Hen_Object.transform.GetChild(hen_wated).transform.GetChild(0).GetComponent<Animator>().enabled = false;
 			Hen_Object.transform.GetChild(hen_wated).transform.GetChild(0).transform.localScale = Vector2.zero;
@@ -302,7 +306,11 @@ public class henFeeding : MonoBehaviour {
 			GameObject.Find("wrong_catch_grain").GetComponent<Animator>().Rebind();
 		
 			GameObject.Find("grains").GetComponent<tk2dButton>().enabled = false;
-			// In this branch hen_func is also called, so a new request is picked here as well.
+			// In this branch hen_func is also called, so a new request is picked here as well. The
+			// old request's bubble is cleared first, as after a right feed.
+			Hen_Object.transform.GetChild(hen_wated).transform.GetChild(0).GetComponent<Animator>().enabled = false;
+			Hen_Object.transform.GetChild(hen_wated).transform.GetChild(0).transform.localScale = Vector2.zero;
+			Hen_Object.transform.GetChild(hen_wated).transform.GetChild(0).GetComponent<Animator>().Rebind();
 			hen_func();
 			yield return new WaitForSeconds(3f);
 			GameObject.Find("grains").GetComponent<tk2dButton>().enabled = true;

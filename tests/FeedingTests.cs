@@ -49,7 +49,8 @@ public class FeedingTests : SceneTest
         henFeeding hen = Hen();
         (hen.grass, hen.dry_grass, hen.grain) = (food == 0, food == 1, food == 2);
 
-        Tap(buttons[food], 0.6f);
+        Tap(buttons[food], 0.1f);
+        Tap(buttons[food], 0.5f);
         Assert.True(Shown("correct_catch_" + marks[food]));
         Assert.False(Shown("wrong_catch_" + marks[food]));
         Assert.Equal(0.25f, Find(bars[food]).transform.localScale.x);
@@ -75,6 +76,8 @@ public class FeedingTests : SceneTest
         Assert.True(Shown("wrong_catch_" + mark));
         Assert.False(Shown("correct_catch_" + mark));
         foreach (string bar in bars) Assert.Equal(1f, Find(bar).transform.localScale.x);
+        Engine.Run(0.5f);
+        Assert.Single(Enumerable.Range(0, 3), i => hen.Hen_Object.transform.GetChild(i).GetChild(0).GetComponent<Animator>().enabled);
     }
 
     static int Wanted => GameManager.Instance.fruit_wanted;

@@ -146,6 +146,10 @@ public class HandlerTests : SceneTest
         Config._Move("tool", "spot", 0.5f);
         Engine.Run(0.6f);
         Assert.Equal((3f, 2f, 2f, 90f), (At("tool").x, At("tool").y, tool.transform.localScale.x, tool.transform.eulerAngles.z));
+        Find("spot").transform.eulerAngles = new Vector3(0, 0, 45);
+        Config._Rotation_Z_Angle(tool, "spot", 0.5f);
+        Engine.Run(0.6f);
+        Assert.Equal(45f, tool.transform.eulerAngles.z);
         Config._Move_Path("tool", "route", 1f);
         Engine.Run(1.1f);
         Assert.Equal(new Vector3(4, 4, 0), At("tool"));

@@ -278,12 +278,12 @@ namespace torvatro
 
         }
         /// <summary>
-        /// This passes a single quaternion component to MoveTo under "rotation".
+        /// This turns ob to the z angle of the object named by rotation.
         /// </summary>
         public static void _Rotation_Z_Angle(GameObject ob, string rotation, float time)
         {
 
-            iTween.MoveTo(ob, iTween.Hash("rotation", GameObject.Find(rotation).transform.rotation.z,
+            iTween.RotateTo(ob, iTween.Hash("z", GameObject.Find(rotation).transform.eulerAngles.z,
                 "easeType", iTween.EaseType.linear, "time", time));
 
         }
