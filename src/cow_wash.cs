@@ -82,15 +82,15 @@ public class cow_wash : MonoBehaviour
                         GameObject.Find("coming").GetComponent<AudioSource>().Play();
                         GameObject.Find("shower_btn").GetComponent<BoxCollider>().enabled = true;
                         GameObject.Find("shower_btn").GetComponent<Animator>().enabled = true;
-                    }
                    
-                    // Water drops are revealed one per second. This loop runs inside the contact
-                    // that filled a bubble, so several contacts can reveal drops in parallel.
+                    // Water drops are revealed one per second, once, by the contact that filled
+                    // the last bubble.
                     for (int i = 0; i < GameObject.Find("water_dropes").transform.childCount; i++)
                     {
                         yield return new WaitForSeconds(1.0f);
                         GameObject.Find("water_dropes").transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = true;
 
+                    }
                     }
                    
                 }

@@ -9,14 +9,14 @@ using UnityEngine;
 public class injury_collider : MonoBehaviour {
 
     /// <summary>
-    /// Static fields survive scene reloads, so a count left below 4 carries into the next visit.
+    /// Static fields survive scene reloads, so Start sets it back to 0 for each visit.
     /// </summary>
     static int past_counter = 0;
     public GameObject ob;
 
 	// Use this for initialization
 	void Start () {
-		
+		past_counter = 0;
 	}
 	
 	// Update is called once per frame
@@ -68,7 +68,7 @@ public class injury_collider : MonoBehaviour {
             // coll is the tube's child "collider_past". Its parent is the draggable tube, and the
             // tube's child 0 and child 1 are the animated parts.
             Destroy(coll.gameObject.transform.parent.gameObject.GetComponent<Drag>());
-            coll.gameObject.transform.parent.gameObject.transform.GetChild(1).transform.position = gameObject.transform.GetChild(0).gameObject.transform.localPosition;
+            coll.gameObject.transform.parent.gameObject.transform.GetChild(1).transform.position = gameObject.transform.GetChild(0).gameObject.transform.position;
             coll.gameObject.transform.parent.gameObject.transform.GetChild(0).GetComponent<Animator>().enabled = true;
             coll.gameObject.transform.parent.gameObject.transform.GetChild(1).GetComponent<Animator>().enabled = true;
             // 1.7 s lets the apply animation finish before the paste sprite on this wound is

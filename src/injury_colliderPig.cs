@@ -8,14 +8,15 @@ using UnityEngine;
 /// </summary>
 public class injury_colliderPig : MonoBehaviour {
     /// <summary>
-    /// Shared by all instances of this class and kept across scene reloads.
+    /// Shared by all instances of this class and kept across scene reloads, so Start sets it back
+    /// to 0 for each visit.
     /// </summary>
     static int past_counter = 0;
     public GameObject ob;
 
 	// Use this for initialization
 	void Start () {
-		
+		past_counter = 0;
 	}
 	
 	// Update is called once per frame
@@ -61,7 +62,7 @@ public class injury_colliderPig : MonoBehaviour {
             // Disabling this collider stops repeat applications on the same wound.
             gameObject.GetComponent<BoxCollider>().enabled = false;
             Destroy(coll.gameObject.transform.parent.gameObject.GetComponent<Drag>());
-            coll.gameObject.transform.parent.gameObject.transform.GetChild(1).transform.position = gameObject.transform.GetChild(0).gameObject.transform.localPosition;
+            coll.gameObject.transform.parent.gameObject.transform.GetChild(1).transform.position = gameObject.transform.GetChild(0).gameObject.transform.position;
             coll.gameObject.transform.parent.gameObject.transform.GetChild(0).GetComponent<Animator>().enabled = true;
             coll.gameObject.transform.parent.gameObject.transform.GetChild(1).GetComponent<Animator>().enabled = true;
             // Waits for the apply animation, then shows this wound's paste sprite and resets the

@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Sits on each splinter. The static counter counts removed splinters across all of them and
-/// survives scene reloads.
+/// survives scene reloads, so Start sets it back to 0 for each visit.
 /// </summary>
 public class picker_collider : MonoBehaviour {
 
@@ -13,7 +13,7 @@ public class picker_collider : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		
+		counter = 0;
 	}
 	
 	// Update is called once per frame

@@ -7,7 +7,8 @@ public class picker_colliderPig : MonoBehaviour
 {
     /// <summary>
     /// Shared by every stick instance, so four stick removals across all sticks trigger the finish
-    /// step once; it is reset to 0 there so it can fire again.
+    /// step once; it is reset to 0 there so it can fire again, and in Start, since it survives scene
+    /// reloads.
     /// </summary>
     static int counter = 0;
 
@@ -15,7 +16,7 @@ public class picker_colliderPig : MonoBehaviour
 
     void Start()
     {
-
+        counter = 0;
     }
 
     

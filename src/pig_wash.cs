@@ -91,13 +91,13 @@ public class pig_wash : MonoBehaviour
     						GameObject.Find("shower_btn").GetComponent<Animator>().enabled = true;
     						
     						
-    					}
-    					// Reached on every completed bubble, not only the last, and the loop waits
-    					// 1 s per child before showing each water drop.
+    					// Reached once the last bubble is full; the loop waits 1 s per child before
+    					// showing each water drop.
     					for(int i = 0; i < GameObject.Find("water_dropes").transform.childCount ; i++)
     					{
     						 yield return new WaitForSeconds(1f);
     						GameObject.Find("water_dropes").transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = true;
+    					}
     					}
 
     				}

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class CareTests : SceneTest
@@ -104,7 +105,9 @@ public class CareTests : SceneTest
         string tube = "tube_obj";
         for (int i = 1; i <= 4; i++)
         {
-            Touch(tube, "injury_" + i, 2.1f);
+            Touch(tube, "injury_" + i, 0.1f);
+            Assert.Equal(At("injury_spot_" + i), At("paste_anim"));
+            Engine.Run(2f);
             Assert.True(Find("past_" + i).GetComponent<SpriteRenderer>().enabled);
             tube += "(Clone)";
             Assert.True(Find(tube).GetComponent<Drag>());
@@ -117,6 +120,35 @@ public class CareTests : SceneTest
             Assert.True(Find("injury_" + i).GetComponent<Animator>().enabled && !Find("past_" + i).GetComponent<SpriteRenderer>().enabled);
         Engine.Run(1f);
         Assert.Equal(At("off_scene"), At(tube));
+    }
+
+    [Theory]
+    [InlineData("5_Scene")]
+    [InlineData("5.1_Scene")]
+    public void Splinters_and_wounds_treated_before_leaving_count_nothing_on_the_next_visit(string scene)
+    {
+        GameScenes.Load(scene);
+        for (int visit = 0; visit < 2; visit++)
+        {
+            Engine.Step();
+            for (int i = 0; i < 4; i++)
+            {
+                Find("sticks_obj").transform.GetChild(i).gameObject.SetActive(true);
+                Find("injury_obj").transform.GetChild(i).gameObject.SetActive(true);
+            }
+            Engine.Step();
+            string picker = "picker_tone", tube = "tube_obj";
+            for (int i = 1; i <= (visit == 0 ? 2 : 4); i++, picker += "(Clone)", tube += "(Clone)")
+            {
+                Touch(picker, "stick_" + i, 1.5f);
+                Touch(tube, "injury_" + i, 2.1f);
+            }
+            if (visit == 0) SceneManager.LoadScene(scene);
+        }
+        Engine.Run(2.5f);
+
+        Assert.Equal(At("off_scene"), At("picker_tone(Clone)(Clone)(Clone)(Clone)"));
+        Assert.Equal(At("off_scene"), At("tube_obj(Clone)(Clone)(Clone)(Clone)"));
     }
 
     [Theory]
