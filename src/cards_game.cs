@@ -7,12 +7,15 @@ using UnityEngine.Events;
 
 /// <summary>
 /// Two-pair board. GameManager.Instance holds the drum and goat tap counts, and they outlive the
-/// scene.
+/// scene, so Start sets them back to 0.
 /// </summary>
 public class cards_game : MonoBehaviour {
 	bool flag_btn;
+	bool mismatch;
 	// Use this for initialization
 	void Start () {
+		GameManager.Instance.counter_drum = 0;
+		GameManager.Instance.counter_goat = 0;
 		// Plays the part_1/part_2 shuffle once at start; each wrong match replays it.
 		StartCoroutine (rotateObjects());
 	}
@@ -40,25 +43,27 @@ public class cards_game : MonoBehaviour {
 			iTween.ScaleTo(GameObject.Find("hide_drum2"),iTween.Hash("x",1f,"y",1f,"time",1f,"easetype",iTween.EaseType.easeInExpo));
 		}
 		// One tap on each kind is a mismatch. wrong_match resets both counters only after 1s, so
-		// this branch starts new coroutines on every frame until then.
-		if (GameManager.Instance.counter_goat==1 && GameManager.Instance.counter_drum==1) 
+		// the mismatch flag keeps this branch from starting its coroutines again until then.
+		if (GameManager.Instance.counter_goat==1 && GameManager.Instance.counter_drum==1 && !mismatch) 
 		{
+			mismatch = true;
 			StartCoroutine (wrong_match());
 			StartCoroutine (rotateObjects());
 		}
 
-		// Same condition as the block above, so a mismatch starts each coroutine twice per frame.
-		if (GameManager.Instance.counter_drum==1 && GameManager.Instance.counter_goat==1) {
+		// Same condition as the block above, whose flag keeps this one from running as well.
+		if (GameManager.Instance.counter_drum==1 && GameManager.Instance.counter_goat==1 && !mismatch) {
 		
 			StartCoroutine (wrong_match());
 			StartCoroutine (rotateObjects());
 
 		}
-		// Both pairs found ends the round; the counters are not reset here, so this starts
-		// on_complete every frame until the scene changes.
+		// Both pairs found ends the round; the counters go back to 0, so on_complete starts once.
 		if(GameManager.Instance.counter_drum==2 && GameManager.Instance.counter_goat==2)
 		{
 			Debug.Log ("paused");
+			GameManager.Instance.counter_drum = 0;
+			GameManager.Instance.counter_goat = 0;
 			StartCoroutine (on_complete ());
 		}
 	}
@@ -80,8 +85,12 @@ public class cards_game : MonoBehaviour {
 		// Both counters go back to 0, so the next tap starts a fresh pair.
 		GameManager.Instance.counter_goat = 0;
 		GameManager.Instance.counter_drum = 0;
-		// All four covers go back to scale 1, including a pair already found. Their buttons stay
-		// disabled.
+		mismatch = false;
+		// All four covers go back to scale 1 and their buttons take taps again.
+		GameObject.Find ("hide_drum1").GetComponent<tk2dButton> ().enabled = true;
+		GameObject.Find ("hide_drum2").GetComponent<tk2dButton> ().enabled = true;
+		GameObject.Find ("hide_goat1").GetComponent<tk2dButton> ().enabled = true;
+		GameObject.Find ("hide_goat2").GetComponent<tk2dButton> ().enabled = true;
 		iTween.ScaleTo(GameObject.Find("hide_drum1"),iTween.Hash("x",1f,"y",1f,"time",1f,"easetype",iTween.EaseType.easeInExpo));
 		iTween.ScaleTo(GameObject.Find("hide_drum2"),iTween.Hash("x",1f,"y",1f,"time",1f,"easetype",iTween.EaseType.easeInExpo));
 
@@ -104,12 +113,14 @@ public class cards_game : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Tap handler, called by name from the card button. It counts the tap, moves the shared
-	/// hit_parts effect onto the card and shrinks the cover to 0 to reveal it.
+	/// Tap handler, called by name from the card button. It counts the tap, turns the button off so
+	/// the card counts once, moves the shared hit_parts effect onto the card and shrinks the cover
+	/// to 0 to reveal it.
 	/// </summary>
 	void hide_drum1()
 	{
 		GameManager.Instance.counter_drum++;
+		GameObject.Find ("hide_drum1").GetComponent<tk2dButton> ().enabled = false;
 		GameObject.Find ("hit_parts").transform.position = GameObject.Find ("hide_drum1").transform.position;
 		GameObject.Find ("hit_parts").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("coming").GetComponent<AudioSource> ().Play ();
@@ -118,6 +129,7 @@ public class cards_game : MonoBehaviour {
 	void hide_drum2()
 	{
 		GameManager.Instance.counter_drum++;
+		GameObject.Find ("hide_drum2").GetComponent<tk2dButton> ().enabled = false;
 		GameObject.Find ("hit_parts").transform.position = GameObject.Find ("hide_drum2").transform.position;
 		GameObject.Find ("hit_parts").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("coming").GetComponent<AudioSource> ().Play ();
@@ -126,6 +138,7 @@ public class cards_game : MonoBehaviour {
 	void hide_goat1()
 	{
 		GameManager.Instance.counter_goat++;
+		GameObject.Find ("hide_goat1").GetComponent<tk2dButton> ().enabled = false;
 		GameObject.Find ("hit_parts").transform.position = GameObject.Find ("hide_goat1").transform.position;
 		GameObject.Find ("hit_parts").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("coming").GetComponent<AudioSource> ().Play ();
@@ -134,6 +147,7 @@ public class cards_game : MonoBehaviour {
 	void hide_goat2()
 	{
 		GameManager.Instance.counter_goat++;
+		GameObject.Find ("hide_goat2").GetComponent<tk2dButton> ().enabled = false;
 		GameObject.Find ("hit_parts").transform.position = GameObject.Find ("hide_goat2").transform.position;
 		GameObject.Find ("hit_parts").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("coming").GetComponent<AudioSource> ().Play ();

@@ -13,6 +13,10 @@ public class cards_gameThree : MonoBehaviour {
 	bool flag_btn;
 	// Use this for initialization
 	void Start () {
+		// The counters outlive the scene, so a new round sets them back to 0.
+		GameManager.Instance.counter_rat = 0;
+		GameManager.Instance.counter_berry = 0;
+		GameManager.Instance.counter_grapes = 0;
 		// Shows the parts at full scale at once; rotateObjects only moves them.
 		iTween.ScaleTo(GameObject.Find("part_1"),iTween.Hash("x",1f,"y",1f,"time",1f,"easetype",iTween.EaseType.easeInExpo));
 		iTween.ScaleTo(GameObject.Find("part_2"),iTween.Hash("x",1f,"y",1f,"time",1f,"easetype",iTween.EaseType.easeInExpo));
@@ -54,16 +58,29 @@ public class cards_gameThree : MonoBehaviour {
 		GameObject.Find ("hide_berry2").GetComponent<SpriteRenderer> ().enabled = false;
 	}
 	/// <summary>
-	/// After 1s, resets all three counters and re-covers all six cards, found pairs included. Their
-	/// sprites and colliders stay off.
+	/// After 1s, resets the counters of the kinds not found yet, turns their colliders back on and
+	/// re-covers all six cards, found pairs included. A found pair keeps its 2, and its sprites and
+	/// colliders stay off.
 	/// </summary>
 	IEnumerator wrong_match()
 	{
 		yield return new WaitForSeconds (1f);
 		Debug.Log (" wrong  ");
-		GameManager.Instance.counter_rat = 0;
-		GameManager.Instance.counter_berry = 0;
-		GameManager.Instance.counter_grapes = 0;
+		if (GameManager.Instance.counter_rat < 2) {
+			GameManager.Instance.counter_rat = 0;
+			GameObject.Find ("hide_rat1").GetComponent<BoxCollider>().enabled = true;
+			GameObject.Find ("hide_rat2").GetComponent<BoxCollider>().enabled = true;
+		}
+		if (GameManager.Instance.counter_berry < 2) {
+			GameManager.Instance.counter_berry = 0;
+			GameObject.Find ("hide_berry1").GetComponent<BoxCollider>().enabled = true;
+			GameObject.Find ("hide_berry2").GetComponent<BoxCollider>().enabled = true;
+		}
+		if (GameManager.Instance.counter_grapes < 2) {
+			GameManager.Instance.counter_grapes = 0;
+			GameObject.Find ("hide_grapes1").GetComponent<BoxCollider>().enabled = true;
+			GameObject.Find ("hide_grapes2").GetComponent<BoxCollider>().enabled = true;
+		}
 		iTween.ScaleTo(GameObject.Find("hide_rat1"),iTween.Hash("x",1f,"y",1f,"time",1f,"easetype",iTween.EaseType.easeInExpo));
 		iTween.ScaleTo(GameObject.Find("hide_rat2"),iTween.Hash("x",1f,"y",1f,"time",1f,"easetype",iTween.EaseType.easeInExpo));
 
@@ -92,16 +109,17 @@ public class cards_gameThree : MonoBehaviour {
 		GameObject.Find ("hide_berry2").GetComponent<BoxCollider>().enabled = false;
 	}
 	/// <summary>
-	/// main_func runs before the counter increments, so it sees the counts from before this tap. A
-	/// match or a completion is seen only on the next tap.
+	/// main_func runs after the counter increments, so it sees the counts with this tap. The
+	/// tapped cover's collider goes off, so one card cannot be counted twice.
 	/// </summary>
 	void hide_rat1()
 	{
-		main_func ();
 		GameManager.Instance.counter_rat++;
+		main_func ();
 		// Also increments the drum counter from the two-pair board, which carries over through
-		// GameManager.
+		// GameManager; that board sets it back to 0 when it starts.
 		GameManager.Instance.counter_drum++;
+		GameObject.Find ("hide_rat1").GetComponent<BoxCollider>().enabled = false;
 		GameObject.Find ("hit_parts").transform.position = GameObject.Find ("hide_rat1").transform.position;
 		GameObject.Find ("hit_parts").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("coming").GetComponent<AudioSource> ().Play ();
@@ -112,8 +130,9 @@ public class cards_gameThree : MonoBehaviour {
 	/// </summary>
 	void hide_rat2()
 	{
-		main_func ();
 		GameManager.Instance.counter_rat++;
+		main_func ();
+		GameObject.Find ("hide_rat2").GetComponent<BoxCollider>().enabled = false;
 		GameObject.Find ("hit_parts").transform.position = GameObject.Find ("hide_rat2").transform.position;
 		GameObject.Find ("hit_parts").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("coming").GetComponent<AudioSource> ().Play ();
@@ -121,8 +140,9 @@ public class cards_gameThree : MonoBehaviour {
 	}
 	void hide_grapes1()
 	{
-		main_func ();
 		GameManager.Instance.counter_grapes++;
+		main_func ();
+		GameObject.Find ("hide_grapes1").GetComponent<BoxCollider>().enabled = false;
 		GameObject.Find ("hit_parts").transform.position = GameObject.Find ("hide_grapes1").transform.position;
 		GameObject.Find ("hit_parts").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("coming").GetComponent<AudioSource> ().Play ();
@@ -130,8 +150,9 @@ public class cards_gameThree : MonoBehaviour {
 	}
 	void hide_grapes2()
 	{
-		main_func ();
 		GameManager.Instance.counter_grapes++;
+		main_func ();
+		GameObject.Find ("hide_grapes2").GetComponent<BoxCollider>().enabled = false;
 		GameObject.Find ("hit_parts").transform.position = GameObject.Find ("hide_grapes2").transform.position;
 		GameObject.Find ("hit_parts").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("coming").GetComponent<AudioSource> ().Play ();
@@ -139,8 +160,9 @@ public class cards_gameThree : MonoBehaviour {
 	}
 	void hide_berry1()
 	{
-		main_func ();
 		GameManager.Instance.counter_berry++;
+		main_func ();
+		GameObject.Find ("hide_berry1").GetComponent<BoxCollider>().enabled = false;
 		GameObject.Find ("hit_parts").transform.position = GameObject.Find ("hide_berry1").transform.position;
 		GameObject.Find ("hit_parts").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("coming").GetComponent<AudioSource> ().Play ();
@@ -148,8 +170,9 @@ public class cards_gameThree : MonoBehaviour {
 	}
 	void hide_berry2()
 	{
-		main_func ();
 		GameManager.Instance.counter_berry++;
+		main_func ();
+		GameObject.Find ("hide_berry2").GetComponent<BoxCollider>().enabled = false;
 		GameObject.Find ("hit_parts").transform.position = GameObject.Find ("hide_berry2").transform.position;
 		GameObject.Find ("hit_parts").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("coming").GetComponent<AudioSource> ().Play ();
@@ -212,8 +235,14 @@ public class cards_gameThree : MonoBehaviour {
 
 		}
 
-		// One rat and one grape tapped is a mismatch. Rat with berry has no check here.
+		// One rat and one grape tapped is a mismatch.
 		if (GameManager.Instance.counter_rat == 1 && GameManager.Instance.counter_grapes == 1) {
+
+			StartCoroutine (wrong_match ());
+		}
+
+		// Rat with berry is a mismatch too.
+		if (GameManager.Instance.counter_rat == 1 && GameManager.Instance.counter_berry == 1) {
 
 			StartCoroutine (wrong_match ());
 		}

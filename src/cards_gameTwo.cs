@@ -7,6 +7,10 @@ public class cards_gameTwo : MonoBehaviour {
     private bool flag_btn;
 	// Use this for initialization
 	void Start () {
+            // The counters outlive the scene, so a new round sets them back to 0.
+            GameManager.Instance.counter_rat = 0;
+            GameManager.Instance.counter_berry = 0;
+            GameManager.Instance.counter_grapes = 0;
             StartCoroutine (rotateObjects());
 	}
 	
@@ -39,16 +43,32 @@ public class cards_gameTwo : MonoBehaviour {
 
     /// <summary>
     /// The one-second wait lets the player see the wrong cards before the counters are zeroed and
-    /// every cover scales back to full size.
+    /// every cover scales back to full size. A found pair keeps its 2 and its colliders stay off;
+    /// the other covers take taps again.
     /// </summary>
     IEnumerator wrong_match()
     {
         yield return new WaitForSeconds(1);
         Debug.Log(" wrong  ");
         // Resetting only the three kind counters leaves counter_drum untouched.
-        GameManager.Instance.counter_rat = 0;
-        GameManager.Instance.counter_berry = 0;
-        GameManager.Instance.counter_grapes = 0;
+        if (GameManager.Instance.counter_rat < 2)
+        {
+            GameManager.Instance.counter_rat = 0;
+            GameObject.Find("hide_rat1").GetComponent<BoxCollider>().enabled = true;
+            GameObject.Find("hide_rat2").GetComponent<BoxCollider>().enabled = true;
+        }
+        if (GameManager.Instance.counter_berry < 2)
+        {
+            GameManager.Instance.counter_berry = 0;
+            GameObject.Find("hide_berry1").GetComponent<BoxCollider>().enabled = true;
+            GameObject.Find("hide_berry2").GetComponent<BoxCollider>().enabled = true;
+        }
+        if (GameManager.Instance.counter_grapes < 2)
+        {
+            GameManager.Instance.counter_grapes = 0;
+            GameObject.Find("hide_grapes1").GetComponent<BoxCollider>().enabled = true;
+            GameObject.Find("hide_grapes2").GetComponent<BoxCollider>().enabled = true;
+        }
 
         iTween.ScaleTo(GameObject.Find("hide_rat1"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
         iTween.ScaleTo(GameObject.Find("hide_rat2"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
@@ -84,25 +104,28 @@ public class cards_gameTwo : MonoBehaviour {
 
     void hide_rat1()
     {
+        GameManager.Instance.counter_rat++;
         main_func();
 
-        GameManager.Instance.counter_rat++;
-        // Only this card increments counter_drum. The other five handlers do not.
+        // Only this card increments counter_drum. The other five handlers do not. The two-pair
+        // board sets it back to 0 when it starts.
         GameManager.Instance.counter_drum++;
         // One shared particle system is moved to the tapped card each time, so two taps in quick
         // succession restart the same effect at the newer card.
         GameObject.Find("hit_parts").transform.position = GameObject.Find("hide_rat1").transform.position;
         GameObject.Find("hit_parts").GetComponent<ParticleSystem>().Play();
         GameObject.Find("coming").GetComponent<AudioSource>().Play();
-        // Scaling the cover to zero reveals the picture. The collider stays enabled, so the same
-        // cover can be tapped again and counted twice.
+        // Scaling the cover to zero reveals the picture. The collider goes off, so the same cover
+        // cannot be counted twice; wrong_match turns it back on.
+        GameObject.Find("hide_rat1").GetComponent<BoxCollider>().enabled = false;
         iTween.ScaleTo(GameObject.Find("hide_rat1"), iTween.Hash("x", 0f, "y", 0f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
     }
     void hide_rat2()
     {
+        GameManager.Instance.counter_rat++;
         main_func();
 
-        GameManager.Instance.counter_rat++;
+        GameObject.Find("hide_rat2").GetComponent<BoxCollider>().enabled = false;
         GameObject.Find("hit_parts").transform.position = GameObject.Find("hide_rat2").transform.position;
         GameObject.Find("hit_parts").GetComponent<ParticleSystem>().Play();
         GameObject.Find("coming").GetComponent<AudioSource>().Play();
@@ -114,9 +137,10 @@ public class cards_gameTwo : MonoBehaviour {
 
     void hide_grapes1()
     {
+        GameManager.Instance.counter_grapes++;
         main_func();
 
-        GameManager.Instance.counter_grapes++;
+        GameObject.Find("hide_grapes1").GetComponent<BoxCollider>().enabled = false;
         GameObject.Find("hit_parts").transform.position = GameObject.Find("hide_grapes1").transform.position;
         GameObject.Find("hit_parts").GetComponent<ParticleSystem>().Play();
         GameObject.Find("coming").GetComponent<AudioSource>().Play();
@@ -124,9 +148,10 @@ public class cards_gameTwo : MonoBehaviour {
     }
     void hide_grapes2()
     {
+        GameManager.Instance.counter_grapes++;
         main_func();
 
-        GameManager.Instance.counter_grapes++;
+        GameObject.Find("hide_grapes2").GetComponent<BoxCollider>().enabled = false;
         GameObject.Find("hit_parts").transform.position = GameObject.Find("hide_grapes2").transform.position;
         GameObject.Find("hit_parts").GetComponent<ParticleSystem>().Play();
         GameObject.Find("coming").GetComponent<AudioSource>().Play();
@@ -139,9 +164,10 @@ public class cards_gameTwo : MonoBehaviour {
     void hide_berry1()
     {
   #region hide_berry1
+        GameManager.Instance.counter_berry++;
         main_func();
 
-        GameManager.Instance.counter_berry++;
+        GameObject.Find("hide_berry1").GetComponent<BoxCollider>().enabled = false;
         GameObject.Find("hit_parts").transform.position = GameObject.Find("hide_berry1").transform.position;
         GameObject.Find("hit_parts").GetComponent<ParticleSystem>().Play();
         GameObject.Find("coming").GetComponent<AudioSource>().Play();
@@ -150,9 +176,10 @@ public class cards_gameTwo : MonoBehaviour {
     }
     void hide_berry2()
     {
+        GameManager.Instance.counter_berry++;
         main_func();
 
-        GameManager.Instance.counter_berry++;
+        GameObject.Find("hide_berry2").GetComponent<BoxCollider>().enabled = false;
         GameObject.Find("hit_parts").transform.position = GameObject.Find("hide_berry2").transform.position;
         GameObject.Find("hit_parts").GetComponent<ParticleSystem>().Play();
         GameObject.Find("coming").GetComponent<AudioSource>().Play();
@@ -191,10 +218,9 @@ public class cards_gameTwo : MonoBehaviour {
     void main_func()
     {
         #region rats,berry,grapes 
-        // A pair is recognized only after the next card is tapped: main_func runs before the
-        // tapped card's counter is incremented, so the state "two of one kind, one each of the
-        // other two" appears only once a fourth card has been revealed. The matched pair then
-        // loses its colliders and sprites, and the other covers scale back to 1.
+        // main_func runs after the tapped card is counted. A pair at 2 is recognized once one
+        // card of each other kind is showing too: the matched pair then loses its colliders and
+        // sprites, and the other covers scale back to 1.
         if (GameManager.Instance.counter_rat == 2 && GameManager.Instance.counter_berry == 1 && GameManager.Instance.counter_grapes == 1)
         {
 
@@ -238,14 +264,17 @@ public class cards_gameTwo : MonoBehaviour {
         #endregion
         #region no match
         #region counter_rat=1
-        // Both mismatch checks read the counters before the current tap is counted. One rat plus
-        // one grape already uncovered, or one grape plus one berry, resets all three counters
-        // after one second and re-covers every card. A rat plus berry mismatch is not handled by
-        // either check.
+        // The mismatch checks read the counters with the current tap. One rat plus one grape, one
+        // grape plus one berry, or one rat plus one berry uncovered resets the counters of the
+        // kinds not found yet after one second and re-covers every card.
         if (GameManager.Instance.counter_rat == 1 && GameManager.Instance.counter_grapes == 1)
         {
             StartCoroutine(wrong_match());
             Debug.Log("i am here man .....");
+        }
+        if (GameManager.Instance.counter_rat == 1 && GameManager.Instance.counter_berry == 1)
+        {
+            StartCoroutine(wrong_match());
         }
         #endregion
         #region counter_grapes=1
