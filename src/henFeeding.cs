@@ -88,7 +88,8 @@ public class henFeeding : MonoBehaviour {
 		if(grass)
 		{ 	 
 			counter_grass = counter_grass + 1;
-			// The button is off from the feed itself, so a second quick tap cannot count again.
+			// The button is off from the feed itself until 3 s after the next request is made, so a
+			// second quick tap cannot count again or against the new request before it has appeared.
 			GameObject.Find("grass").GetComponent<tk2dButton>().enabled = false;
 			
 			// Shrinks the request bubble to zero before its Animator is turned off.
@@ -140,10 +141,6 @@ public class henFeeding : MonoBehaviour {
 			GameObject.Find("correct_catch_grass").GetComponent<Animator>().enabled = false;
 
 			GameObject.Find("correct_catch_grass").GetComponent<Animator>().Rebind();
-
-			// The button stays off until 3 s after the next request is made. This keeps quick
-			// taps from counting against the new request before it has appeared.
-			GameObject.Find("grass").GetComponent<tk2dButton>().enabled = false;			
 
 			hen_func();
 			yield return new WaitForSeconds(3f);
@@ -211,7 +208,6 @@ public class henFeeding : MonoBehaviour {
 			GameObject.Find("correct_catch_drygrass").GetComponent<Animator>().enabled = false;
 
 			GameObject.Find("correct_catch_drygrass").GetComponent<Animator>().Rebind();
-			GameObject.Find("dry_grass").GetComponent<tk2dButton>().enabled = false;
 
 			
 
@@ -288,8 +284,6 @@ public class henFeeding : MonoBehaviour {
 			GameObject.Find("correct_catch_grain").GetComponent<Animator>().enabled = false;
 
 			GameObject.Find("correct_catch_grain").GetComponent<Animator>().Rebind();
-			
-			GameObject.Find("grains").GetComponent<tk2dButton>().enabled = false;			
 
 			hen_func();
 			yield return new WaitForSeconds(3f);
