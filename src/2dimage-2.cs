@@ -131,7 +131,7 @@ public class Drag_Latest1 : MonoBehaviour
 			mobility_particles.Play ();
 		}
 		if (toolPick_Particles) {
-			GameObject particles = (GameObject)Instantiate (toolPick_Particles, gameObject.transform.position, Quaternion.identity);
+			Instantiate (toolPick_Particles, gameObject.transform.position, Quaternion.identity);
 		}
 		if (arrowNext_position) {
 			// This moves the hint arrow to the tool's target while the tool is held. OnMouseUp
@@ -223,7 +223,7 @@ public class Drag_Latest1 : MonoBehaviour
 									}
 								}
 								if (fixed_Particles) {
-									GameObject particles = (GameObject)Instantiate (fixed_Particles, gameObject.transform.position, Quaternion.identity);
+									Instantiate (fixed_Particles, gameObject.transform.position, Quaternion.identity);
 								}
 								if (fixed_object_parent) {
 									gameObject.transform.parent = fixed_object_parent.transform;

@@ -148,7 +148,7 @@ public class Drag_Latest : MonoBehaviour
 		}
 		if (toolPick_Particles)
 		{
-			GameObject go = Instantiate(toolPick_Particles, gameObject.transform.position, Quaternion.identity) as GameObject;
+			Instantiate(toolPick_Particles, gameObject.transform.position, Quaternion.identity);
 		}
 
 
@@ -295,7 +295,7 @@ public class Drag_Latest : MonoBehaviour
 						}
 						if (fixed_Particles)
 						{
-							GameObject go = Instantiate(fixed_Particles, gameObject.transform.position, Quaternion.identity) as GameObject;
+							Instantiate(fixed_Particles, gameObject.transform.position, Quaternion.identity);
 						}
 
 						if (fixed_object_parent)

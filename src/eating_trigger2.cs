@@ -49,31 +49,31 @@ public class eating_trigger2 : MonoBehaviour
 			{
 				// The copy takes the eaten item's place in its basket, so that food can be
 				// requested again.
-				ob=GameObject.Instantiate(col.gameObject,GameObject.Find ("pos").transform.position,GameObject.Find ("pos").transform.rotation)as GameObject;
+				ob=GameObject.Instantiate(col.gameObject,GameObject.Find ("pos").transform.position,GameObject.Find ("pos").transform.rotation);
 				ob.transform.parent=GameObject.Find("basket1").transform;
 				ob.name="eat1_clone";
 			}
 			else if(GameManager.Instance.fruit_wanted==1)
 			{
-				ob1=GameObject.Instantiate(col.gameObject,GameObject.Find ("pos2").transform.position,GameObject.Find ("pos2").transform.rotation)as GameObject;
+				ob1=GameObject.Instantiate(col.gameObject,GameObject.Find ("pos2").transform.position,GameObject.Find ("pos2").transform.rotation);
 				ob1.transform.parent=GameObject.Find("basket2").transform;
 				ob1.name="eat2_clone";
 			}
 			else if(GameManager.Instance.fruit_wanted==3)
 			{
-				ob1=GameObject.Instantiate(col.gameObject,GameObject.Find ("pos6").transform.position,GameObject.Find ("pos6").transform.rotation)as GameObject;
+				ob1=GameObject.Instantiate(col.gameObject,GameObject.Find ("pos6").transform.position,GameObject.Find ("pos6").transform.rotation);
 				ob1.transform.parent=GameObject.Find("b3").transform;
 				ob1.name="eat3_clone";
 			}
 			else if(GameManager.Instance.fruit_wanted==4)
 			{
-				ob1=GameObject.Instantiate(col.gameObject,GameObject.Find ("pos5").transform.position,GameObject.Find ("pos5").transform.rotation)as GameObject;
+				ob1=GameObject.Instantiate(col.gameObject,GameObject.Find ("pos5").transform.position,GameObject.Find ("pos5").transform.rotation);
 				ob1.transform.parent=GameObject.Find("b2").transform;
 				ob1.name="eat4_clone";
 			}
 			else if(GameManager.Instance.fruit_wanted==5)
 			{
-				ob1=GameObject.Instantiate(col.gameObject,GameObject.Find ("pos4").transform.position,GameObject.Find ("pos4").transform.rotation)as GameObject;
+				ob1=GameObject.Instantiate(col.gameObject,GameObject.Find ("pos4").transform.position,GameObject.Find ("pos4").transform.rotation);
 				ob1.transform.parent=GameObject.Find("b1").transform;
 				ob1.name="eat5_clone";
 			}
@@ -142,7 +142,7 @@ public class eating_trigger2 : MonoBehaviour
 			// leaves "apple1 (1)" unchanged.
 			if(GameManager.Instance.fruit_wanted!=2)
 			{
-				Config._Change_Sprite("apple1 (1)",GameObject.Find("GameObject").GetComponent<wash_5>().eats[(int)GameManager.Instance.fruit_wanted]);
+				Config._Change_Sprite("apple1 (1)",GameObject.Find("GameObject").GetComponent<wash_5>().eats[GameManager.Instance.fruit_wanted]);
 			}
 		}
 	}

@@ -106,7 +106,7 @@ public class pony_eat_trigger : MonoBehaviour
 			}
 			if(GameManager.Instance.fruit_wanted!=2)
 			{
-				Config._Change_Sprite("apple1 (1)",GameObject.Find("GameObject").GetComponent<wash_5>().eats[(int)GameManager.Instance.fruit_wanted]);
+				Config._Change_Sprite("apple1 (1)",GameObject.Find("GameObject").GetComponent<wash_5>().eats[GameManager.Instance.fruit_wanted]);
 			}
 		}
 	}
