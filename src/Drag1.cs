@@ -44,9 +44,9 @@ public class Drag1 : MonoBehaviour {
 
     {
 
-        Vector3 player = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+        Vector3 cursorPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 
-        Vector3 newposition = Camera.main.ScreenToWorldPoint(player) + offset;
+        Vector3 newposition = Camera.main.ScreenToWorldPoint(cursorPoint) + offset;
 
         gameObject.transform.position = newposition;
 

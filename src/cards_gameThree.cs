@@ -42,17 +42,17 @@ public class cards_gameThree : MonoBehaviour {
 	/// <summary>
 	/// Hides the found pair's sprites outright, so a later re-cover scale doesn't show them again.
 	/// </summary>
-	void itween_pauseRat()
+	void sprites_offrat()
 	{
 		GameObject.Find ("hide_rat1").GetComponent<SpriteRenderer>().enabled = false;
 		GameObject.Find ("hide_rat2").GetComponent<SpriteRenderer>().enabled = false;
 	}
-	void itween_pauseGrapes()
+	void sprites_offgrapes()
 	{
 		GameObject.Find ("hide_grapes1").GetComponent<SpriteRenderer>().enabled = false;
 		GameObject.Find ("hide_grapes2").GetComponent<SpriteRenderer>().enabled = false;
 	}
-	void itween_pauseBerry()
+	void sprites_offberry()
 	{
 		GameObject.Find ("hide_berry1").GetComponent<SpriteRenderer> ().enabled = false;
 		GameObject.Find ("hide_berry2").GetComponent<SpriteRenderer> ().enabled = false;
@@ -206,7 +206,7 @@ public class cards_gameThree : MonoBehaviour {
 		if (GameManager.Instance.counter_rat == 2 && GameManager.Instance.counter_berry == 1 && GameManager.Instance.counter_grapes == 1) {
 			Debug.Log ("found drum ");
 			buttons_offrat();
-			itween_pauseRat();
+			sprites_offrat();
 			iTween.ScaleTo(GameObject.Find("hide_berry1"),iTween.Hash("x",1f,"y",1f,"time",1f,"easetype",iTween.EaseType.easeInExpo));
 			iTween.ScaleTo(GameObject.Find("hide_berry2"),iTween.Hash("x",1f,"y",1f,"time",1f,"easetype",iTween.EaseType.easeInExpo));
 			iTween.ScaleTo(GameObject.Find("hide_grapes1"),iTween.Hash("x",1f,"y",1f,"time",1f,"easetype",iTween.EaseType.easeInExpo));
@@ -216,7 +216,7 @@ public class cards_gameThree : MonoBehaviour {
 		// Grapes pair found: grapes are locked and hidden, rats and berries covered again.
 		if (GameManager.Instance.counter_grapes == 2 && GameManager.Instance.counter_rat == 1 && GameManager.Instance.counter_berry == 1) {
 			buttons_offgrapes ();
-			itween_pauseGrapes ();
+			sprites_offgrapes ();
 			iTween.ScaleTo(GameObject.Find("hide_rat1"),iTween.Hash("x",1f,"y",1f,"time",1f,"easetype",iTween.EaseType.easeInExpo));
 			iTween.ScaleTo(GameObject.Find("hide_rat2"),iTween.Hash("x",1f,"y",1f,"time",1f,"easetype",iTween.EaseType.easeInExpo));
 
@@ -226,7 +226,7 @@ public class cards_gameThree : MonoBehaviour {
 		// Berry pair found: berries are locked and hidden, rats and grapes covered again.
 		if (GameManager.Instance.counter_berry == 2 && GameManager.Instance.counter_rat == 1 && GameManager.Instance.counter_grapes == 1) {
 			buttons_offberry ();		
-			itween_pauseBerry ();
+			sprites_offberry ();
 			iTween.ScaleTo(GameObject.Find("hide_rat1"),iTween.Hash("x",1f,"y",1f,"time",1f,"easetype",iTween.EaseType.easeInExpo));
 			iTween.ScaleTo(GameObject.Find("hide_rat2"),iTween.Hash("x",1f,"y",1f,"time",1f,"easetype",iTween.EaseType.easeInExpo));
 

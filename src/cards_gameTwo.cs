@@ -25,17 +25,17 @@ public class cards_gameTwo : MonoBehaviour {
     /// Hiding the sprite and disabling the collider, rather than scaling, keeps a matched pair
     /// hidden even when a later call scales every cover back to 1.
     /// </summary>
-    private void itween_pauseRat()
+    private void sprites_offrat()
     {
         GameObject.Find("hide_rat1").GetComponent<SpriteRenderer>().enabled = false;
         GameObject.Find("hide_rat2").GetComponent<SpriteRenderer>().enabled = false;
     }
-    private void itween_pauseGrapes()
+    private void sprites_offgrapes()
     {
         GameObject.Find("hide_grapes1").GetComponent<SpriteRenderer>().enabled = false;
         GameObject.Find("hide_grapes2").GetComponent<SpriteRenderer>().enabled = false;
     }
-    private void itween_pauseBerry()
+    private void sprites_offberry()
     {
         GameObject.Find("hide_berry1").GetComponent<SpriteRenderer>().enabled = false;
         GameObject.Find("hide_berry2").GetComponent<SpriteRenderer>().enabled = false;
@@ -226,7 +226,7 @@ public class cards_gameTwo : MonoBehaviour {
 
             Debug.Log("found drum ");
             buttons_offrat();
-            itween_pauseRat();
+            sprites_offrat();
 
             iTween.ScaleTo(GameObject.Find("hide_berry1"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
             iTween.ScaleTo(GameObject.Find("hide_berry2"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
@@ -238,7 +238,7 @@ public class cards_gameTwo : MonoBehaviour {
         if (GameManager.Instance.counter_grapes == 2 && GameManager.Instance.counter_rat == 1 && GameManager.Instance.counter_berry == 1)
         {
             buttons_offgrapes();
-            itween_pauseGrapes();
+            sprites_offgrapes();
 
 
             iTween.ScaleTo(GameObject.Find("hide_rat1"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
@@ -252,7 +252,7 @@ public class cards_gameTwo : MonoBehaviour {
         if  (GameManager.Instance.counter_berry == 2 && GameManager.Instance.counter_rat == 1 &&  GameManager.Instance.counter_grapes == 1)
         {
             buttons_offberry();
-            itween_pauseBerry();
+            sprites_offberry();
 
             iTween.ScaleTo(GameObject.Find("hide_rat1"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
             iTween.ScaleTo(GameObject.Find("hide_rat2"), iTween.Hash("x", 1f, "y", 1f, "time", 1f, "easetype", iTween.EaseType.easeInExpo));
