@@ -606,7 +606,7 @@ public class ShowAdsss : MonoBehaviour {
 
     void Start () {
 		// Invoke with 0 delays the interstitial until after Start, rather than running it inline.
-		Invoke("ShowAdssss",0f);
+		Invoke("ShowInterstitial",0f);
         // A top-left banner is always requested first. Then the first flag that is true picks
         // another position or hides the banner, so flag order is the priority.
         TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.TopLeft);
@@ -632,7 +632,7 @@ public class ShowAdsss : MonoBehaviour {
 			TeldetixAli.HideAddBanner();
 		}
 	}
-	void ShowAdssss(){
+	void ShowInterstitial(){
         if (unity) {
             TeldetixAli.ShowUnityAd();
         }
@@ -641,10 +641,10 @@ public class ShowAdsss : MonoBehaviour {
         }
 		// The next interstitial is requested 2 s after one is shown, so one is ready for the
 		// following scene. AdmobScript.instance must exist by then.
-		Invoke ("ShowAdssss1", 2f);
+		Invoke ("RequestInterstitial", 2f);
 
 	}
-	void ShowAdssss1(){
+	void RequestInterstitial(){
         AdmobScript.instance.RequestInterstitial();
     }
     // Update is called once per frame
