@@ -124,15 +124,15 @@ namespace UnityEngine
         static void Triggers()
         {
             var boxes = objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<BoxCollider>()).Where(c => c && c.enabled)
-                .Select(c => (c, Box(c.transform, c.size), c.gameObject.components.Any(x => x is MonoBehaviour))).ToArray();
+                .Select(c => (collider: c, box: Box(c.transform, c.size), scripted: c.gameObject.components.Any(x => x is MonoBehaviour))).ToArray();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < boxes.Length; i++)
                 for (int j = i + 1; j < boxes.Length; j++)
                 {
                     // A pair where neither side has a script has no one to tell.
-                    if (!boxes[i].Item3 && !boxes[j].Item3) continue;
-                    Bounds a = boxes[i].Item2, b = boxes[j].Item2;
-                    if (a.min.x < b.max.x && b.min.x < a.max.x && a.min.y < b.max.y && b.min.y < a.max.y) now.Add((boxes[i].c, boxes[j].c));
+                    if (!boxes[i].scripted && !boxes[j].scripted) continue;
+                    Bounds a = boxes[i].box, b = boxes[j].box;
+                    if (a.min.x < b.max.x && b.min.x < a.max.x && a.min.y < b.max.y && b.min.y < a.max.y) now.Add((boxes[i].collider, boxes[j].collider));
                 }
             var entered = now.Where(p => !touching.Contains(p)).ToArray();
             touching = now;
